@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using GalneVan.Tools.SysMVPCommon;
 using UIGadgets;
 using System.Data.Common;
-using MessagingHelper;
+using CDT.MessagingHelper;
 using MainUserControl = GalneVan.Tools.SysMVPCommon.MVPUserControlView;
 
 namespace GalneVan.Widgets.BriroNex

@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 
-using GalneVan.Tools.SyveRiaCommon;
+using GalneVan.Tools.SysMVPCommon;
 using GalneVan.Tools.SysDataGridView;
-using MailExaminerCommon;
+using CDT.MailExaminerCommon;
 
 namespace GalneVan.Widgets.BriroNex
 {

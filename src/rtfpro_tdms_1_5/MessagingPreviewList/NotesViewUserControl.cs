@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 
 using GalneVan.Tools.SysDataGridView;
-using GalneVan.Tools.LogTracer;
 
 using GalneVan.Tools.SysMVPCommon;
 

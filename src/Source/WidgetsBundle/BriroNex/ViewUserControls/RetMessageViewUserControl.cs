@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GalneVan.Widgets.MessagingHelper;
+using CDT.MessagingHelper;
 using GalneVan.Tools.SysDataGridView;
 using GalneVan.Tools.SysMVPCommon;
 

@@ -1,0 +1,96 @@
+using System;
+using System.Data;
+using System.Linq;
+using GalneVan.Widgets.BriroNex.ViewUserControls;
+using Xunit;
+
+namespace GalneVan.Widgets.BriroNex.Tests
+{
+    public class ListGridTests
+    {
+        private static DataTable Table()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Select All", typeof(bool));
+            table.Columns.Add("Subject");
+            table.Columns.Add("Tag", typeof(object)).ExtendedProperties["Hidden"] = true;
+            foreach (string subject in new[] { "first", "second", "third" })
+                table.Rows.Add(false, subject, new object());
+            return table;
+        }
+
+        /// <summary>Shows the table's rows, hands the clicked row's Tag and checks all rows from the header.</summary>
+        private static void Check(Func<DataTable, System.Windows.Forms.Control> p_create, Action<System.Windows.Forms.Control, Action<object>> p_onItem,
+            Action<System.Windows.Forms.Control, Action<bool>> p_onTopCheck, Action<System.Windows.Forms.Control, DataTable> p_assign)
+        {
+            DataTable table = Table();
+            System.Windows.Forms.Control control = p_create(table);
+            object item = null;
+            bool? topChecked = null;
+            p_onItem(control, o => item = o);
+            p_onTopCheck(control, b => topChecked = b);
+            using (Ui ui = new Ui(control))
+            {
+                p_assign(control, table);
+                Assert.Equal(3, ui.Grid.RowCount);
+                Assert.Equal("second", ui.Grid["Subject", 1].Value);
+                Assert.False(ui.Grid.Columns["Tag"].Visible);
+
+                ui.ClickCell(1, "Subject");
+                Assert.Same(table.Rows[1]["Tag"], item);
+
+                ui.ClickHeaderCheckBox();
+                Assert.True(table.Rows.Cast<DataRow>().All(r => (bool)r["Select All"]));
+                Assert.Equal(true, topChecked);
+            }
+        }
+
+        [Fact]
+        public void MailsGrid()
+        {
+            Check(t => new MailsViewUserControl(t), (c, f) => ((MailsViewUserControl)c).eGetMailObject += o => f(o),
+                (c, f) => ((MailsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                (c, t) => { ((MailsViewUserControl)c).AssignDataTable(t); ((MailsViewUserControl)c).UpdateMailsViewUserCtrl(); });
+        }
+
+        [Fact]
+        public void ContactsGrid()
+        {
+            Check(t => new ContactsViewUserControl(t), (c, f) => ((ContactsViewUserControl)c).eGetContactObject += o => f(o),
+                (c, f) => ((ContactsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                (c, t) => { ((ContactsViewUserControl)c).AssignDataTable(t); ((ContactsViewUserControl)c).UpdateContactsViewUserCtrl(); });
+        }
+
+        [Fact]
+        public void CalendarsGrid()
+        {
+            Check(t => new CalendarsViewUserControl(t), (c, f) => ((CalendarsViewUserControl)c).eGetCalendarObject += o => f(o),
+                (c, f) => ((CalendarsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                (c, t) => { ((CalendarsViewUserControl)c).AssignDataTable(t); ((CalendarsViewUserControl)c).UpdateCalendarsViewUserCtrl(); });
+        }
+
+        [Fact]
+        public void JournalsGrid()
+        {
+            Check(t => new JournalsViewUserControl(t), (c, f) => ((JournalsViewUserControl)c).eGetJournalObject += o => f(o),
+                (c, f) => ((JournalsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                (c, t) => { ((JournalsViewUserControl)c).AssignDataTable(t); ((JournalsViewUserControl)c).UpdateJournalsViewUserCtrl(); });
+        }
+
+        [Fact]
+        public void TasksGrid()
+        {
+            Check(t => new TasksViewUserControl(t), (c, f) => ((TasksViewUserControl)c).eGetTaskObject += o => f(o),
+                (c, f) => ((TasksViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                (c, t) => { ((TasksViewUserControl)c).AssignDataTable(t); ((TasksViewUserControl)c).UpdateTasksViewUserCtrl(); });
+        }
+
+        [Fact]
+        public void NotesGrid()
+        {
+            Check(t => new NotesViewUserControl(t), (c, f) => ((NotesViewUserControl)c).eGetNoteObject += o => f(o),
+                (c, f) => ((NotesViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                (c, t) => { ((NotesViewUserControl)c).AssignDataTable(t); ((NotesViewUserControl)c).UpdateNotesViewUserCtrl(); });
+        }
+    }
+}
