@@ -1,8 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using TORTEZA.SysMessagingItems;
-using GalneVan.Tools.Logger;
+using CDT.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex
 {
@@ -22,10 +21,10 @@ namespace GalneVan.Widgets.BriroNex
 
         #region Public Properties
 
-        public static SelriVel.UI.MailPreview.MailControl.PreviewAttachment m_attachPreview = SelriVel.UI.MailPreview.MailControl.PreviewAttachment.Yes;
+        public static CoreDataTree.UI.MailPreview.MailControl.PreviewAttachment m_attachPreview = CoreDataTree.UI.MailPreview.MailControl.PreviewAttachment.Yes;
 
 
-        public static SelriVel.UI.MailPreview.MailControl.AttachmentUITheme m_attachmentTheme = SelriVel.UI.MailPreview.MailControl.AttachmentUITheme.HyperLink;
+        public static CoreDataTree.UI.MailPreview.MailControl.AttachmentUITheme m_attachmentTheme = CoreDataTree.UI.MailPreview.MailControl.AttachmentUITheme.HyperLink;
 
         #endregion
 
@@ -133,7 +132,7 @@ namespace GalneVan.Widgets.BriroNex
                 }
 
                 #region theme = HyperLink
-                if (m_attachmentTheme == SelriVel.UI.MailPreview.MailControl.AttachmentUITheme.HyperLink)
+                if (m_attachmentTheme == CoreDataTree.UI.MailPreview.MailControl.AttachmentUITheme.HyperLink)
                 {
                     ToolStripLabel hyperlinkLabel = new ToolStripLabel();
                     if (blHighlight) hyperlinkLabel.BackColor = p_objColor;
@@ -149,7 +148,7 @@ namespace GalneVan.Widgets.BriroNex
                     //Set to fill so wrap is automatic
                     hyperlinkLabel.Dock = DockStyle.Fill;
                     AttachmentToolStrip.Items.Add(hyperlinkLabel);
-                    if (m_attachPreview == SelriVel.UI.MailPreview.MailControl.PreviewAttachment.Yes)
+                    if (m_attachPreview == CoreDataTree.UI.MailPreview.MailControl.PreviewAttachment.Yes)
                     {
                         hyperlinkLabel.DoubleClick += new EventHandler(Attachment_DoubleClick);
                     }
@@ -179,17 +178,17 @@ namespace GalneVan.Widgets.BriroNex
         private void Attachment_DoubleClick(Object sender, EventArgs e)
         {
             string CLASS_METHOD = "Attachment_DoubleClick";
-            SelriVel.UI.MailPreview.MailControl mailControlObj = null;
+            CoreDataTree.UI.MailPreview.MailControl mailControlObj = null;
             try
             {
                 string mai_strOpenFilePath = Path.GetPathRoot(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
                 mai_strOpenFilePath = mai_strOpenFilePath + "temp";
                 if (!Directory.Exists(mai_strOpenFilePath)) System.IO.Directory.CreateDirectory(mai_strOpenFilePath);
-                SelriVel.UI.MailPreview.MailControl.m_strPreViewFolderPath = mai_strOpenFilePath;
+                CoreDataTree.UI.MailPreview.MailControl.m_strPreViewFolderPath = mai_strOpenFilePath;
 
-                mailControlObj = new SelriVel.UI.MailPreview.MailControl();
-                mailControlObj.EventGetSelectedAttachmentData -= new SelriVel.UI.MailPreview.MailControl.GetAttachmentData(mailControlObj_EventGetSelectedAttachmentData);
-                mailControlObj.EventGetSelectedAttachmentData += new SelriVel.UI.MailPreview.MailControl.GetAttachmentData(mailControlObj_EventGetSelectedAttachmentData);
+                mailControlObj = new CoreDataTree.UI.MailPreview.MailControl();
+                mailControlObj.EventGetSelectedAttachmentData -= new CoreDataTree.UI.MailPreview.MailControl.GetAttachmentData(mailControlObj_EventGetSelectedAttachmentData);
+                mailControlObj.EventGetSelectedAttachmentData += new CoreDataTree.UI.MailPreview.MailControl.GetAttachmentData(mailControlObj_EventGetSelectedAttachmentData);
                 mailControlObj.AttachmentPreview_Click(sender, e);
             }
             catch (Exception ex)

@@ -1,9 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using TORTEZA.SysMessagingItems;
+using CDT.SysMessagingItems;
 using System.ComponentModel;
-using GalneVan.Utilities;
 
 namespace GalneVan.Widgets.BriroNex.Calendar
 {

@@ -5,8 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using log4net;
 using log4net.Repository.Hierarchy;
-using TORTEZA.SysMessagingItems;
-using GalneVan.Utilities;
+using CDT.SysMessagingItems;
 using System.Resources;
 
 #endregion Included Namespaces

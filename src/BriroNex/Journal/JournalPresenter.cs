@@ -1,9 +1,8 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using TORTEZA.SysMessagingItems;
+using CDT.SysMessagingItems;
 using System.Data;
-using GalneVan.Utilities;
 
 namespace GalneVan.Widgets.BriroNex.Journals
 {

@@ -4,14 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using GalneVan.Widgets.BriroNex.TabPages.Interface;
-using TORTEZA.SysMessagingItems;
+using CDT.SysMessagingItems;
 using Microsoft.Win32;
 using log4net;
 using log4net.Config;
-using GalneVan.Widgets.BriroNex.ChilkatMessageParser;
-using GalneVan.Widgets.BriroNex.TabPages.MSOfficeAutomation;
-using CG.Controls.Grid.SysHexGrid;
 
 #endregion
 

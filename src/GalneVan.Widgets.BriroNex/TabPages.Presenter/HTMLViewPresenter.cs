@@ -1,9 +1,8 @@
 #region USING...
 
 using System;
-using TORTEZA.SysMessagingItems;
+using CDT.SysMessagingItems;
 
-using GalneVan.Widgets.BriroNex.TabPages.Interface;
 
 #endregion
 

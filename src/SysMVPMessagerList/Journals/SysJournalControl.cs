@@ -2,14 +2,9 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using TORTEZA.SysMessagingItems;
-using Framework.Utils.RuleEngine;
-using HTMLControl;
+using CDT.SysMessagingItems;
 using log4net;
 using GalneVan.Tools.SysDataGridView;
-using TORTEZA.SysUtilities.Interfaces;
-using TORTEZA.SysHexEditor;
-using TORTEZA.SysPreviewControls;
 
 namespace GalneVan.Widgets.BriroNex.Journals
 {
@@ -52,7 +47,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
                 if (e.RowIndex < 0)
                     return;
 
-                journalID = (TORTEZA.SysMessagingItems.JournalID)dataGridView_MailItems["JournalID", e.RowIndex].Value;
+                journalID = (CDT.SysMessagingItems.JournalID)dataGridView_MailItems["JournalID", e.RowIndex].Value;
                 showDetailJournal(journalID);
             }
             catch (Exception Exp)

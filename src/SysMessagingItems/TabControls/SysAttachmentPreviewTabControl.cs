@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using SysMVPCommon;
-using GalneVan.Widgets.BriroNex.TabControls.Events;
-using SysGeneralLibrary;
+using GalneVan.Tools.SysMVPCommon;
 using GalneVan.Widgets.BriroNex.TabControls.Presenter;
-using SysMessagingFramework.Common.AppConfigUtilities;
 
 namespace GalneVan.Widgets.BriroNex.TabControls
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using TORTEZA.SysMessagingItems;
-using GalneVan.Utilities;
+using CDT.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 {

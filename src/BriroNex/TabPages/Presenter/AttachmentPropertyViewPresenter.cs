@@ -1,7 +1,6 @@
 using System;
-using TORTEZA.SysMessagingItems;
+using CDT.SysMessagingItems;
 using GalneVan.Widgets.BriroNex.ItemViewUserControls;
-using GalneVan.Tools.Logger;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GalneVan.Tools.Logger;
-using TORTEZA.SysMessagingItems;
+using CDT.SysMessagingItems;
 using GalneVan.Widgets.BriroNex.ItemViewUserControls;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

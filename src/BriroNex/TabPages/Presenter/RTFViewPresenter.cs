@@ -1,6 +1,5 @@
 using System;
-using GalneVan.Tools.Logger;
-using TORTEZA.SysMessagingItems;
+using CDT.SysMessagingItems;
 using GalneVan.Widgets.BriroNex;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

@@ -159,7 +159,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             {
                 if (string.IsNullOrEmpty(m_richTextBoxComments.Text))
                 {
-                    PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, ResourceFetcher.UTIL_MSG.UTIL_MSG_PLEASE_ADD_COMMENTS, PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.Warning);
+                    UIGadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, ResourceFetcher.UTIL_MSG.UTIL_MSG_PLEASE_ADD_COMMENTS, UIGadgets.Choice.OK, UIGadgets.IconType.Warning);
                     return;
                 }
 

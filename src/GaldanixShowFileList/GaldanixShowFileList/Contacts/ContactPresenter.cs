@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using GalneVan.Widgets.InboxItems;
 using CDT.SysMessagingItems;
 using System.Windows.Forms;
 using System.Security.AccessControl;

@@ -2,11 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using GalneVan.Widgets.BriroNex.TabPages.Base;
 using GalneVan.Widgets.BriroNex.TabPages.View;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using GalneVan.Widgets.BriroNex.TabControls.Presenter;
-using GalneVan.Widgets.SysMessagingItems;
+using CDT.SysMessagingItems;
 
 
 namespace GalneVan.Widgets.BriroNex.TabControls
@@ -284,7 +283,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 InitializeComponent();
 
                 ObjTabControlPresenter      = new SysMailPreviewTabControlPresenter();
-                m_hexView.ObjViewPresenter = new MailHexViewPresenter() as IViewPresenter;
+                m_hexView.ObjViewPresenter = new MailHexViewPresenter();
                 
                 initTabPages();
             }

@@ -1,5 +1,5 @@
-using TORTEZA.SysMessagingItems;
-using SelriVel.UI.MailPreview;
+using CDT.SysMessagingItems;
+using CoreDataTree.UI.MailPreview;
 using System;
 using System.IO;
 
@@ -24,11 +24,11 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         internal override object InitViewDetails(object p_objectToView)
         {
             string l_strMimeContent = null;
-            TORTEZA.SysMessagingItems.Attachment l_objAttachment = null;
+            CDT.SysMessagingItems.Attachment l_objAttachment = null;
             string l_strFileName = string.Empty;
             try
             {
-                l_objAttachment =(TORTEZA.SysMessagingItems.Attachment) p_objectToView;
+                l_objAttachment =(CDT.SysMessagingItems.Attachment) p_objectToView;
                 if (null != l_objAttachment)
                 {
                     l_strFileName = ConvertAttachmentItemToEml(l_objAttachment);
@@ -53,7 +53,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         /// </summary>
         /// <param name="p_objAttachment">Input Attachment Item</param>
         /// <returns>Attachment file path</returns>
-        private string ConvertAttachmentItemToEml(TORTEZA.SysMessagingItems.Attachment p_objAttachment)
+        private string ConvertAttachmentItemToEml(CDT.SysMessagingItems.Attachment p_objAttachment)
         {
             string l_strFilePath = string.Empty;
             try

@@ -1,4 +1,4 @@
-using SelriVel.UI.MailPreview;
+using CoreDataTree.UI.MailPreview;
 using System;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

@@ -1,7 +1,7 @@
 using Chilkat;
-using TORTEZA.MessagingHelper;
-using TORTEZA.SysMessagingItems;
-using SelriVel.UI.MailPreview;
+using CDT.MessagingHelper;
+using CDT.SysMessagingItems;
+using CoreDataTree.UI.MailPreview;
 using System;
 using System.Collections;
 using System.Windows.Forms;

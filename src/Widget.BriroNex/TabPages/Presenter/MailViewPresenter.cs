@@ -1,6 +1,6 @@
-using TORTEZA.MessagingHelper;
-using TORTEZA.SysMessagingItems;
-using SelriVel.UI.MailPreview;
+using CDT.MessagingHelper;
+using CDT.SysMessagingItems;
+using CoreDataTree.UI.MailPreview;
 using System;
 using System.IO;
 using System.Text;

@@ -1,5 +1,5 @@
-using TORTEZA.MessagingHelper;
-using SelriVel.UI.MailPreview;
+using CDT.MessagingHelper;
+using CoreDataTree.UI.MailPreview;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,7 +11,6 @@ using CoreDataTree.UI.MailPreview;
 
 using GalneVan.Tools.SysDataGridView;
 
-using CDT = CoreDataTree;
 
 namespace GalneVan.Widgets.BriroNex.Contacts
 {

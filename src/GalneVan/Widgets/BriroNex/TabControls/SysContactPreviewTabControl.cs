@@ -3,12 +3,8 @@ using System.Windows.Forms;
 using CDT.SysMessagingItems;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using CDT.MessagingHelper;
-using GalneVan.Utilities;
 using GalneVan.Widgets.BriroNex.TabPages.View;
 using GalneVan.Widgets.BriroNex.TabControls.Presenter;
-using CDT.SysMessagingItems.View;
-using GalneVan.Widgets.BriroNex.PreviewBodyPanelProvider;
-using CDT.SysMessagingItems.Enum;
 
 namespace GalneVan.Widgets.BriroNex.TabControls
 {

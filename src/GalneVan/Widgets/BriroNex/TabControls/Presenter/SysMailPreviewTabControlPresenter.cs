@@ -1,6 +1,5 @@
 using System;
 using CDT.SysMessagingItems;
-using CDT.SysMessagingItems.Enum;
 using GalneVan.Widgets.BriroNex.TabPages.View;
 
 namespace GalneVan.Widgets.BriroNex.TabControls.Presenter

@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
-using GalneVan.Utilities;
 using GalneVan.Widgets.BriroNex.Calendar;
-using CDT.SysMessagingItems.Enum;
 using System.Threading;
 using System.IO;
 using GalneVan.Widgets.BriroNex.TabPages.View;
 using System.Windows.Forms;
-using CDT.SysMessagingItems.View;
 using CDT.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex.TabControls.Presenter

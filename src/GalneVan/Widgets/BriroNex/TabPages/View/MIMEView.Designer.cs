@@ -28,7 +28,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         /// </summary>
         private void InitializeComponent()
         {
-            this.txtMIMEView = new Tarro.Windows.Forms.RichTextBox();
+            this.txtMIMEView = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 
             // txtMIMEView
@@ -59,6 +59,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
         #endregion
 
-        private Tarro.Windows.Forms.RichTextBox txtMIMEView;
+        private System.Windows.Forms.RichTextBox txtMIMEView;
     }
 }
