@@ -48,49 +48,67 @@ namespace GalneVan.Widgets.BriroNex.Tests
         [Fact]
         public void MailsGrid()
         {
-            Check(t => new MailsViewUserControl(t), (c, f) => ((MailsViewUserControl)c).eGetMailObject += o => f(o),
-                (c, f) => ((MailsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
-                (c, t) => { ((MailsViewUserControl)c).AssignDataTable(t); ((MailsViewUserControl)c).UpdateMailsViewUserCtrl(); });
+            Ui.Run(() =>
+            {
+                Check(t => new MailsViewUserControl(t), (c, f) => ((MailsViewUserControl)c).eGetMailObject += o => f(o),
+                    (c, f) => ((MailsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, t) => { ((MailsViewUserControl)c).AssignDataTable(t); ((MailsViewUserControl)c).UpdateMailsViewUserCtrl(); });
+            });
         }
 
         [Fact]
         public void ContactsGrid()
         {
-            Check(t => new ContactsViewUserControl(t), (c, f) => ((ContactsViewUserControl)c).eGetContactObject += o => f(o),
-                (c, f) => ((ContactsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
-                (c, t) => { ((ContactsViewUserControl)c).AssignDataTable(t); ((ContactsViewUserControl)c).UpdateContactsViewUserCtrl(); });
+            Ui.Run(() =>
+            {
+                Check(t => new ContactsViewUserControl(t), (c, f) => ((ContactsViewUserControl)c).eGetContactObject += o => f(o),
+                    (c, f) => ((ContactsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, t) => { ((ContactsViewUserControl)c).AssignDataTable(t); ((ContactsViewUserControl)c).UpdateContactsViewUserCtrl(); });
+            });
         }
 
         [Fact]
         public void CalendarsGrid()
         {
-            Check(t => new CalendarsViewUserControl(t), (c, f) => ((CalendarsViewUserControl)c).eGetCalendarObject += o => f(o),
-                (c, f) => ((CalendarsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
-                (c, t) => { ((CalendarsViewUserControl)c).AssignDataTable(t); ((CalendarsViewUserControl)c).UpdateCalendarsViewUserCtrl(); });
+            Ui.Run(() =>
+            {
+                Check(t => new CalendarsViewUserControl(t), (c, f) => ((CalendarsViewUserControl)c).eGetCalendarObject += o => f(o),
+                    (c, f) => ((CalendarsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, t) => { ((CalendarsViewUserControl)c).AssignDataTable(t); ((CalendarsViewUserControl)c).UpdateCalendarsViewUserCtrl(); });
+            });
         }
 
         [Fact]
         public void JournalsGrid()
         {
-            Check(t => new JournalsViewUserControl(t), (c, f) => ((JournalsViewUserControl)c).eGetJournalObject += o => f(o),
-                (c, f) => ((JournalsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
-                (c, t) => { ((JournalsViewUserControl)c).AssignDataTable(t); ((JournalsViewUserControl)c).UpdateJournalsViewUserCtrl(); });
+            Ui.Run(() =>
+            {
+                Check(t => new JournalsViewUserControl(t), (c, f) => ((JournalsViewUserControl)c).eGetJournalObject += o => f(o),
+                    (c, f) => ((JournalsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, t) => { ((JournalsViewUserControl)c).AssignDataTable(t); ((JournalsViewUserControl)c).UpdateJournalsViewUserCtrl(); });
+            });
         }
 
         [Fact]
         public void TasksGrid()
         {
-            Check(t => new TasksViewUserControl(t), (c, f) => ((TasksViewUserControl)c).eGetTaskObject += o => f(o),
-                (c, f) => ((TasksViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
-                (c, t) => { ((TasksViewUserControl)c).AssignDataTable(t); ((TasksViewUserControl)c).UpdateTasksViewUserCtrl(); });
+            Ui.Run(() =>
+            {
+                Check(t => new TasksViewUserControl(t), (c, f) => ((TasksViewUserControl)c).eGetTaskObject += o => f(o),
+                    (c, f) => ((TasksViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, t) => { ((TasksViewUserControl)c).AssignDataTable(t); ((TasksViewUserControl)c).UpdateTasksViewUserCtrl(); });
+            });
         }
 
         [Fact]
         public void NotesGrid()
         {
-            Check(t => new NotesViewUserControl(t), (c, f) => ((NotesViewUserControl)c).eGetNoteObject += o => f(o),
-                (c, f) => ((NotesViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
-                (c, t) => { ((NotesViewUserControl)c).AssignDataTable(t); ((NotesViewUserControl)c).UpdateNotesViewUserCtrl(); });
+            Ui.Run(() =>
+            {
+                Check(t => new NotesViewUserControl(t), (c, f) => ((NotesViewUserControl)c).eGetNoteObject += o => f(o),
+                    (c, f) => ((NotesViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, t) => { ((NotesViewUserControl)c).AssignDataTable(t); ((NotesViewUserControl)c).UpdateNotesViewUserCtrl(); });
+            });
         }
     }
 }

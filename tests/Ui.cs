@@ -1,7 +1,11 @@
 using System;
 using System.Linq;
+using System.Collections.Concurrent;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using GalneVan.Tools.SysDataGridView;
 
 namespace GalneVan.Widgets.BriroNex.Tests
@@ -9,6 +13,39 @@ namespace GalneVan.Widgets.BriroNex.Tests
     /// <summary>Shows a control in a Form and drives it as a user would.</summary>
     internal sealed class Ui : IDisposable
     {
+        private static readonly BlockingCollection<Action> s_uiWork = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action work in s_uiWork.GetConsumingEnumerable())
+                    work();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>Runs a test's body on the one UI thread that all windows of the tests live on.</summary>
+        public static void Run(Action p_body)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                s_uiWork.Add(() =>
+                {
+                    try { p_body(); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
         public readonly Form Form;
         public readonly Control Control;
 
@@ -36,6 +73,38 @@ namespace GalneVan.Widgets.BriroNex.Tests
             return null;
         }
 
+        public static System.Collections.Generic.IEnumerable<T> All<T>(Control p_parent) where T : Control
+        {
+            foreach (Control child in p_parent.Controls)
+            {
+                if (child is T)
+                    yield return (T)child;
+                foreach (T found in All<T>(child))
+                    yield return found;
+            }
+        }
+
+        /// <summary>Runs an action that shows a message box, closes the box and returns its text.</summary>
+        public static string CloseAlert(Action p_action)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                Form alert = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (alert == null)
+                    return;
+                text = string.Join("\n", alert.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(alert)).Where(t => !string.IsNullOrEmpty(t)));
+                timer.Stop();
+                alert.Close();
+            };
+            timer.Start();
+            p_action();
+            timer.Stop();
+            return text;
+        }
+
         public SysDataGridView Grid
         {
             get { return Find<SysDataGridView>(Control); }
@@ -60,6 +129,20 @@ namespace GalneVan.Widgets.BriroNex.Tests
             CheckBox box = Find<CheckBox>(Grid);
             box.Checked = !box.Checked;
             Raise(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+        }
+
+        /// <summary>Pumps messages until the condition holds (the views load in the background); false on time-out.</summary>
+        public static bool WaitFor(Func<bool> p_condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!p_condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return true;
         }
 
         public void Dispose()

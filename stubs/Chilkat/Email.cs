@@ -108,6 +108,11 @@ namespace Chilkat
             set { Builder.TextBody = value; Rebuild(); }
         }
 
+        public string GetHtmlBody()
+        {
+            return m_message == null ? null : m_message.HtmlBody;
+        }
+
         public DateTime LocalDate
         {
             get { return m_message == null ? DateTime.MinValue : m_message.Date.LocalDateTime; }

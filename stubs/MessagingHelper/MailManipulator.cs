@@ -2,6 +2,7 @@
 // Mail item as an RFC 5322 / MIME .eml file, handing the MIME work on to MimeKit.
 using System;
 using System.IO;
+using System.Text;
 using CDT.SysMessagingItems;
 using MimeKit;
 
@@ -15,6 +16,7 @@ namespace CDT.MessagingHelper
                 return false;
 
             MimeMessage message = new MimeMessage();
+            AddTransportHeaders(message, p_objMail.TransportMessageHeader);
             if (!string.IsNullOrEmpty(p_objMail.SenderEmailAddress))
                 message.From.Add(new MailboxAddress(p_objMail.SenderName, p_objMail.SenderEmailAddress));
             AddAddresses(message.To, p_objMail.To);
@@ -45,6 +47,22 @@ namespace CDT.MessagingHelper
             message.WriteTo(p_strEmlFilePath);
             return true;
         }
+
+        /// <summary>Keeps the mail's transport headers (Received: and the like) that it does not set itself.</summary>
+        private static void AddTransportHeaders(MimeMessage p_message, string p_transportHeader)
+        {
+            if (string.IsNullOrEmpty(p_transportHeader))
+                return;
+            HeaderList headers = HeaderList.Load(new MemoryStream(Encoding.UTF8.GetBytes(p_transportHeader.TrimEnd() + "\r\n\r\n")));
+            foreach (Header header in headers)
+            {
+                if (Array.IndexOf(s_ownHeaders, header.Id) < 0 && !header.Field.StartsWith("Content-", StringComparison.OrdinalIgnoreCase))
+                    p_message.Headers.Add(header);
+            }
+        }
+
+        private static readonly HeaderId[] s_ownHeaders = { HeaderId.From, HeaderId.To, HeaderId.Cc, HeaderId.Bcc, HeaderId.Subject,
+            HeaderId.Date, HeaderId.MessageId, HeaderId.MimeVersion };
 
         private static void AddAddresses(InternetAddressList p_list, string p_addresses)
         {
