@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using CDT.SysMessagingItems;
 
@@ -25,33 +24,13 @@ namespace GalneVan.Widgets.BriroNex.Tests
             return folder;
         }
 
-        /// <summary>A Mail read from an .eml written into a new folder, as a host builds it.</summary>
+        /// <summary>A Mail read from an .eml written into a new folder, as the example builds it.</summary>
         public static Mail MailFromEml(string p_eml, out string p_folder)
         {
             p_folder = NewFolder();
             string path = Path.Combine(p_folder, "message.eml");
             File.WriteAllText(path, p_eml);
-            Chilkat.Email email = new Chilkat.Email();
-            email.LoadEml(path);
-            Mail mail = new Mail
-            {
-                m_strEMLFilePath = path, Subject = email.Subject, Body = email.Body, HTMLBody = email.GetHtmlBody(),
-                ReceivedDateTime = email.EmailDate, SentOn = email.LocalDate, TransportMessageHeader = email.Header,
-                SenderName = email.FromName, SenderEmailAddress = email.FromAddress, To = "bob@example.net",
-                m_objMail_ID = new MailID(new FolderID("store", "Inbox"), "q1"), Attachments = new ArrayList()
-            };
-            for (int i = 0; i < email.NumAttachments; i++)
-            {
-                Attachment attachment = new Attachment
-                {
-                    FileName = email.GetAttachmentFilename(i), AsArray = email.GetAttachmentData(i), FileSize = email.GetAttachmentSize(i),
-                    Extension = Path.GetExtension(email.GetAttachmentFilename(i)),
-                    Attachment_ID = new AttachmentID("store", "Inbox", "q1", i.ToString(), email.GetAttachmentFilename(i))
-                };
-                attachment.Attachment_ID.m_objItemID = mail.m_objMail_ID;
-                mail.Attachments.Add(attachment);
-            }
-            return mail;
+            return PreviewExample.Messages.Load(path);
         }
     }
 }

@@ -95,6 +95,18 @@ namespace Chilkat
             }
         }
 
+        /// <summary>The To: recipients as text.</summary>
+        public string To
+        {
+            get { return m_message == null ? null : m_message.To.ToString(); }
+        }
+
+        /// <summary>The CC: recipients as text.</summary>
+        public string CC
+        {
+            get { return m_message == null ? null : m_message.Cc.ToString(); }
+        }
+
         public string Subject
         {
             get { return m_message == null ? null : m_message.Subject; }

@@ -591,7 +591,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                             {
                                                 strNewFileName = Path.GetFileNameWithoutExtension(p_objAttachmentobj.FileName);
                                                 strNewFileName += ".mht";
-                                                destinationFlePath = MessageClass.str_AppFilePreviewPath + @"\" + strNewFileName;
+                                                destinationFlePath = Path.Combine(MessageClass.str_AppFilePreviewPath, strNewFileName);
                                             }
                                             if (!this.WriteFile(destinationFlePath, p_objAttachmentobj.AsArray))
                                                 return false;
