@@ -11,60 +11,6 @@ using Xunit;
 
 namespace GalneVan.Widgets.BriroNex.Tests
 {
-    /// <summary>SysMailPreviewTabControl in a window, set up and answered as a host does.</summary>
-    internal sealed class MailPreview : IDisposable
-    {
-        public readonly Mail Mail;
-        public readonly string PreviewFolder;
-        public readonly SysMailPreviewTabControl Control = new SysMailPreviewTabControl();
-        public readonly List<object> RequestedIDs = new List<object>();
-        public readonly List<string> Submitted = new List<string>();
-        private readonly Ui m_ui;
-
-        public MailPreview(Action<SysMailPreviewTabControl> p_setUp = null, Action<Mail> p_mailSetUp = null)
-        {
-            string folder;
-            Mail = Fixtures.MailFromEml(Fixtures.HtmlEml, out folder);
-            PreviewFolder = Path.Combine(folder, "preview");
-            Directory.CreateDirectory(PreviewFolder);
-            SysPreviewTabControl.PreviewFolderPath = PreviewFolder;
-            SysPreviewTabControl.AppDestinationPath = Path.Combine(folder, "eml");
-            Control.TabsVisibility = new SysPreviewTabControl.TabsVisibilityDetails();
-            Control.OnRequestItem += id => { RequestedIDs.Add(id); return Mail.Attachments.Cast<Attachment>().FirstOrDefault(a => a.Attachment_ID.Equals(id)); };
-            Control.OnGetComments += () => "first comment";
-            Control.OnSubmitComments += text => Submitted.Add(text);
-            if (p_setUp != null)
-                p_setUp(Control);
-            if (p_mailSetUp != null)
-                p_mailSetUp(Mail);
-            m_ui = new Ui(Control);
-            Control.SetObjectToView(Mail);
-        }
-
-        public T View<T>() where T : ViewUserControl
-        {
-            return Ui.All<T>(Control.m_tabControl).First(v => v.Parent is TabPage);
-        }
-
-        /// <summary>Selects the tab of the view and waits until it has loaded.</summary>
-        public T Show<T>(T p_view) where T : ViewUserControl
-        {
-            Control.m_tabControl.SelectedTab = (TabPage)p_view.Parent;
-            Assert.True(Ui.WaitFor(() => p_view.IsViewAlreadyLoaded && !p_view.IsBusy));
-            return p_view;
-        }
-
-        public static string Text(Control p_view)
-        {
-            return string.Join("\n", Ui.All<Control>(p_view).Where(c => c.Visible && (c is TextBoxBase || c is Label)).Select(c => c.Text));
-        }
-
-        public void Dispose()
-        {
-            m_ui.Dispose();
-        }
-    }
-
     public class MailPreviewTests
     {
         [Fact]
@@ -72,10 +18,11 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
-                    string text = MailPreview.Text(preview.Show(preview.View<NormalMailView>()));
-                    foreach (string expected in new[] { "alice@example.org", "bob@example.net", "Quarterly report", preview.Mail.SentOn.ToString(), "notes.txt", "message.mht" })
+                    string text = Preview.Text(preview.Show(preview.View<NormalMailView>()));
+                    foreach (string expected in new[] { "alice@example.org", "bob@example.net", "Quarterly report", mail.SentOn.ToString(), "notes.txt", "message.mht" })
                         Assert.Contains(expected, text);
                     Assert.Contains("<p>Hello <b>Bob</b></p>", File.ReadAllText(Ui.All<RichTextBox>(preview.View<NormalMailView>()).First().Text));
 
@@ -90,9 +37,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview(c => c.Visiblity_MailHeaderBCC = false))
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail, c => c.Visiblity_MailHeaderBCC = false))
                 {
-                    Assert.DoesNotContain("BCC:", MailPreview.Text(preview.Show(preview.View<NormalMailView>())));
+                    Assert.DoesNotContain("BCC:", Preview.Text(preview.Show(preview.View<NormalMailView>())));
                 }
             });
         }
@@ -102,9 +50,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
-                    string text = MailPreview.Text(preview.Show(preview.View<HexView>()));
+                    string text = Preview.Text(preview.Show(preview.View<HexView>()));
                     Assert.StartsWith("00000000  46 72 6F 6D 3A 20 41 6C 69 63 65 20 3C 61 6C 69  From: Alice <ali", text);
                     Assert.Contains("00000010  ", text);
                 }
@@ -116,7 +65,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
                     PropertyGrid grid = Ui.All<PropertyGrid>(preview.Show(preview.View<PropertiesView>())).Single();
                     PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(grid.SelectedObject);
@@ -132,9 +82,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
-                    string text = MailPreview.Text(preview.Show(preview.View<MessageHeaderView>()));
+                    string text = Preview.Text(preview.Show(preview.View<MessageHeaderView>()));
                     Assert.Contains("Received: from client.example.org (192.0.2.5)", text);
                     Assert.Contains("Subject: Quarterly report", text);
                 }
@@ -146,9 +97,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
-                    string text = MailPreview.Text(preview.Show(preview.View<MIMEView>()));
+                    string text = Preview.Text(preview.Show(preview.View<MIMEView>()));
                     Assert.Contains("Content-Type: multipart/mixed", text);
                     Assert.Contains("Content-Disposition: attachment; filename=notes.txt", text);
                 }
@@ -160,7 +112,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
                     DataGridView grid = Ui.All<DataGridView>(preview.Show(preview.View<EmailHopView>())).Single();
                     Assert.Equal(1, grid.Rows.Count);
@@ -176,13 +129,14 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
-                    Assert.Equal("<p>Hello <b>Bob</b></p>", MailPreview.Text(preview.Show(preview.View<HTMLView>())));
+                    Assert.Equal("<p>Hello <b>Bob</b></p>", Preview.Text(preview.Show(preview.View<HTMLView>())));
                 }
-                using (MailPreview preview = new MailPreview(null, m => { m.HTMLBody = null; m.RTFBody = @"{\rtf1\ansi Hello RTF}"; }))
+                using (Preview preview = Preview.OfMail(out mail, null, m => { m.HTMLBody = null; m.RTFBody = @"{\rtf1\ansi Hello RTF}"; }))
                 {
-                    Assert.Equal(@"{\rtf1\ansi Hello RTF}", MailPreview.Text(preview.Show(preview.View<RTFView>())));
+                    Assert.Equal(@"{\rtf1\ansi Hello RTF}", Preview.Text(preview.Show(preview.View<RTFView>())));
                 }
             });
         }
@@ -192,13 +146,14 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
                     AttachmentView view = preview.Show(preview.View<AttachmentView>());
                     DataGridView grid = Ui.All<DataGridView>(view).Single();
                     Assert.Equal("notes.txt", grid.Rows[0].Cells["ATTACHMENT_NAME"].Value);
                     Assert.Equal("Quarterly report", grid.Rows[0].Cells["MAIL_SUBJECT"].Value);
-                    Assert.Equal(((Attachment)preview.Mail.Attachments[0]).Attachment_ID, preview.RequestedIDs.Last());
+                    Assert.Equal(((Attachment)mail.Attachments[0]).Attachment_ID, preview.RequestedIDs.Last());
                     Assert.True(File.Exists(Path.Combine(preview.PreviewFolder, "Attachment.txt")));
                 }
             });
@@ -209,7 +164,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview())
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail))
                 {
                     preview.Control.SelectCommentsView();
                     CommentsView view = preview.Show(preview.View<CommentsView>());
@@ -233,7 +189,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
         {
             Ui.Run(() =>
             {
-                using (MailPreview preview = new MailPreview(c => c.TabsVisibility = new SysPreviewTabControl.TabsVisibilityDetails { HexView = false, MIMEView = false }))
+                Mail mail;
+                using (Preview preview = Preview.OfMail(out mail, c => c.TabsVisibility = new SysPreviewTabControl.TabsVisibilityDetails { HexView = false, MIMEView = false }))
                 {
                     string[] captions = preview.Control.m_tabControl.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
                     Assert.DoesNotContain("Hex", captions);
