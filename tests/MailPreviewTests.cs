@@ -178,7 +178,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Assert.Equal(new[] { "second comment" }, preview.Submitted);
 
                     box.Text = string.Empty;
-                    Assert.Contains("Please add comments.", Ui.CloseAlert(() => submit.PerformClick()));
+                    Assert.Contains("Please add comments.", Ui.CloseDialog(() => submit.PerformClick()));
                     Assert.Single(preview.Submitted);
                 }
             });

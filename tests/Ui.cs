@@ -84,8 +84,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
             }
         }
 
-        /// <summary>Runs an action that shows a message box, closes the box and returns its text.</summary>
-        public static string CloseAlert(Action p_action)
+        /// <summary>Runs an action that shows a modal window (a message box, a dialog), closes it and returns its texts.</summary>
+        public static string CloseDialog(Action p_action)
         {
             string text = null;
             Timer timer = new Timer { Interval = 200 };
@@ -95,7 +95,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
                 if (alert == null)
                     return;
                 text = string.Join("\n", alert.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(alert)).Where(t => !string.IsNullOrEmpty(t)));
+                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(alert))
+                    .Concat(All<Control>(alert).Select(c => c.Text)).Where(t => !string.IsNullOrEmpty(t)));
                 timer.Stop();
                 alert.Close();
             };

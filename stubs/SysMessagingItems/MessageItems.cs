@@ -7,43 +7,48 @@ using System.Collections.Generic;
 namespace CDT.SysMessagingItems
 {
     /// <summary>
-    /// Identity built from the parts it was made with: two IDs of the same parts are equal.
+    /// Identity built from the parts it was made with: two IDs of the same parts are equal. The parts are
+    /// public so that a DataTable holding IDs serializes them.
     /// </summary>
     [Serializable]
     public abstract class ItemIDBase
     {
-        private readonly string m_uniqueID;
+        public string[] Parts = new string[0];
+
+        protected ItemIDBase() { }
 
         protected ItemIDBase(params string[] p_parts)
         {
-            m_uniqueID = GetType().Name + ":" + string.Join("|", p_parts);
+            Parts = p_parts;
         }
 
         public string GetUniqueID()
         {
-            return m_uniqueID;
+            return GetType().Name + ":" + string.Join("|", Parts);
         }
 
         public override bool Equals(object obj)
         {
             ItemIDBase other = obj as ItemIDBase;
-            return other != null && other.m_uniqueID == m_uniqueID;
+            return other != null && other.GetUniqueID() == GetUniqueID();
         }
 
         public override int GetHashCode()
         {
-            return m_uniqueID.GetHashCode();
+            return GetUniqueID().GetHashCode();
         }
 
         public override string ToString()
         {
-            return m_uniqueID;
+            return GetUniqueID();
         }
     }
 
     [Serializable]
     public class FolderID : ItemIDBase
     {
+        public FolderID() { }
+
         public FolderID(string p_storeID, string p_folderPath) : base(p_storeID, p_folderPath) { }
 
         public string GetUniqueFolderID()
@@ -54,11 +59,13 @@ namespace CDT.SysMessagingItems
 
     /// <summary>ID of an item (mail, contact, appointment, journal) in a folder.</summary>
     [Serializable]
-    public class ItemID : ItemIDBase
+    public abstract class ItemID : ItemIDBase
     {
         public FolderID m_objFolderID;
 
-        public ItemID(FolderID p_folderID, string p_entryID)
+        protected ItemID() { }
+
+        protected ItemID(FolderID p_folderID, string p_entryID)
             : base(p_folderID == null ? "" : p_folderID.GetUniqueFolderID(), p_entryID)
         {
             m_objFolderID = p_folderID;
@@ -68,24 +75,32 @@ namespace CDT.SysMessagingItems
     [Serializable]
     public class MailID : ItemID
     {
+        public MailID() { }
+
         public MailID(FolderID p_folderID, string p_entryID) : base(p_folderID, p_entryID) { }
     }
 
     [Serializable]
     public class ContactID : ItemID
     {
+        public ContactID() { }
+
         public ContactID(FolderID p_folderID, string p_entryID) : base(p_folderID, p_entryID) { }
     }
 
     [Serializable]
     public class AppointmentID : ItemID
     {
+        public AppointmentID() { }
+
         public AppointmentID(FolderID p_folderID, string p_entryID) : base(p_folderID, p_entryID) { }
     }
 
     [Serializable]
     public class JournalID : ItemID
     {
+        public JournalID() { }
+
         public JournalID(FolderID p_folderID, string p_entryID) : base(p_folderID, p_entryID) { }
     }
 

@@ -1013,6 +1013,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             this.sysDataGridContactView.CellMouseClick += new DataGridViewCellMouseEventHandler(this.sysDataGridContactView_CellMouseClick);
             this.sysDataGridContactView.CellClick += new DataGridViewCellEventHandler(this.sysDataGridContactView_CellClick);
             this.sysDataGridContactView.Resize += new EventHandler(this.sysDataGridContactView_Resize);
+            this.sysDataGridContactView.CellDoubleClick += new DataGridViewCellEventHandler(this.sysDataGridContactView_CellDoubleClick);
             this.sysDataGridContactView.MouseEnter += new EventHandler(this.sysDataGridContactView_MouseEnter);
             // 
             // AttachmentImageList
