@@ -19,9 +19,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
             return table;
         }
 
-        /// <summary>Shows the table's rows, hands the clicked row's Tag and checks all rows from the header.</summary>
+        /// <summary>Shows the table's rows, hands the clicked row's Tag, reports a right click and checks all rows from the header.</summary>
         private static void Check(Func<DataTable, System.Windows.Forms.Control> p_create, Action<System.Windows.Forms.Control, Action<object>> p_onItem,
-            Action<System.Windows.Forms.Control, Action<bool>> p_onTopCheck, Action<System.Windows.Forms.Control, DataTable> p_assign)
+            Action<System.Windows.Forms.Control, Action<bool>> p_onTopCheck, Action<System.Windows.Forms.Control, Action<object, int, int>> p_onRightClick,
+            Action<System.Windows.Forms.Control, DataTable> p_assign)
         {
             DataTable table = Table();
             System.Windows.Forms.Control control = p_create(table);
@@ -29,6 +30,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
             bool? topChecked = null;
             p_onItem(control, o => item = o);
             p_onTopCheck(control, b => topChecked = b);
+            object[] rightClick = null;
+            p_onRightClick(control, (tag, row, column) => rightClick = new[] { tag, row, column });
             using (Ui ui = new Ui(control))
             {
                 p_assign(control, table);
@@ -38,6 +41,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
 
                 ui.ClickCell(1, "Subject");
                 Assert.Same(table.Rows[1]["Tag"], item);
+
+                ui.RightClickCell(2, "Subject");
+                Assert.Equal(new[] { table.Rows[2]["Tag"], 2, ui.Grid.Columns["Subject"].Index }, rightClick);
+                Assert.True(ui.Grid.Rows[2].Selected);
 
                 ui.ClickHeaderCheckBox();
                 Assert.True(table.Rows.Cast<DataRow>().All(r => (bool)r["Select All"]));
@@ -52,6 +59,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             {
                 Check(t => new MailsViewUserControl(t), (c, f) => ((MailsViewUserControl)c).eGetMailObject += o => f(o),
                     (c, f) => ((MailsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, f) => ((MailsViewUserControl)c).evt_RightClick += (tag, row, column) => f(tag, row, column),
                     (c, t) => { ((MailsViewUserControl)c).AssignDataTable(t); ((MailsViewUserControl)c).UpdateMailsViewUserCtrl(); });
             });
         }
@@ -63,6 +71,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             {
                 Check(t => new ContactsViewUserControl(t), (c, f) => ((ContactsViewUserControl)c).eGetContactObject += o => f(o),
                     (c, f) => ((ContactsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, f) => ((ContactsViewUserControl)c).evt_RightClick += (tag, row, column) => f(tag, row, column),
                     (c, t) => { ((ContactsViewUserControl)c).AssignDataTable(t); ((ContactsViewUserControl)c).UpdateContactsViewUserCtrl(); });
             });
         }
@@ -74,6 +83,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             {
                 Check(t => new CalendarsViewUserControl(t), (c, f) => ((CalendarsViewUserControl)c).eGetCalendarObject += o => f(o),
                     (c, f) => ((CalendarsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, f) => ((CalendarsViewUserControl)c).evt_RightClick += (tag, row, column) => f(tag, row, column),
                     (c, t) => { ((CalendarsViewUserControl)c).AssignDataTable(t); ((CalendarsViewUserControl)c).UpdateCalendarsViewUserCtrl(); });
             });
         }
@@ -85,6 +95,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             {
                 Check(t => new JournalsViewUserControl(t), (c, f) => ((JournalsViewUserControl)c).eGetJournalObject += o => f(o),
                     (c, f) => ((JournalsViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, f) => ((JournalsViewUserControl)c).evt_RightClick += (tag, row, column) => f(tag, row, column),
                     (c, t) => { ((JournalsViewUserControl)c).AssignDataTable(t); ((JournalsViewUserControl)c).UpdateJournalsViewUserCtrl(); });
             });
         }
@@ -96,6 +107,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             {
                 Check(t => new TasksViewUserControl(t), (c, f) => ((TasksViewUserControl)c).eGetTaskObject += o => f(o),
                     (c, f) => ((TasksViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, f) => ((TasksViewUserControl)c).evt_RightClick += (tag, row, column) => f(tag, row, column),
                     (c, t) => { ((TasksViewUserControl)c).AssignDataTable(t); ((TasksViewUserControl)c).UpdateTasksViewUserCtrl(); });
             });
         }
@@ -107,6 +119,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             {
                 Check(t => new NotesViewUserControl(t), (c, f) => ((NotesViewUserControl)c).eGetNoteObject += o => f(o),
                     (c, f) => ((NotesViewUserControl)c).evt_TopCkBoxChecked += b => f(b),
+                    (c, f) => ((NotesViewUserControl)c).evt_RightClick += (tag, row, column) => f(tag, row, column),
                     (c, t) => { ((NotesViewUserControl)c).AssignDataTable(t); ((NotesViewUserControl)c).UpdateNotesViewUserCtrl(); });
             });
         }

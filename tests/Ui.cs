@@ -124,6 +124,12 @@ namespace GalneVan.Widgets.BriroNex.Tests
             Raise(Grid, "OnCellClick", new DataGridViewCellEventArgs(Grid.Columns[p_column].Index, p_row));
         }
 
+        public void RightClickCell(int p_row, string p_column)
+        {
+            System.Drawing.Rectangle cell = Grid.GetCellDisplayRectangle(Grid.Columns[p_column].Index, p_row, false);
+            Raise(Grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+        }
+
         /// <summary>Clicks the checkbox in the grid's header: it toggles, then reports the click.</summary>
         public void ClickHeaderCheckBox()
         {
