@@ -101,6 +101,33 @@ namespace GalneVan.Widgets.BriroNex.Tests
         }
 
         [Fact]
+        public void BusinessCardsShowAFolderAndADoubleClickShowsTheContact()
+        {
+            Ui.Run(() =>
+            {
+                ContactItem[] contacts = Contacts();
+                ContactPresenter presenter = new ContactPresenter();
+                DataTable table = null;
+                DataRow row;
+                foreach (ContactItem contact in contacts)
+                    table = presenter.AddContact(contact, out row, new ImageList());
+                ContactBusinessView view = new ContactBusinessView(table);
+                view.OnFetchingContact += id => contacts.First(c => c.Contact_ID.Equals(id));
+                using (new Ui(view))
+                {
+                    Assert.Equal(1, view.SetContactOfSelectedFolder(Home.GetUniqueFolderID()));
+                    Assert.Equal(2, view.SetContactOfSelectedFolder(Work.GetUniqueFolderID()));
+                    ContactBusinessCard[] cards = Ui.All<ContactBusinessCard>(view).ToArray();
+                    Label card = Ui.All<Label>(cards[0]).Single();
+                    Assert.Equal("Alice Able\r\nAcme\r\nalice@acme.example\r\n555-0100".Replace("\r\n", System.Environment.NewLine), card.Text);
+                    Assert.Equal(2, cards.Length);
+
+                    Assert.Contains("Buyer", Ui.CloseDialog(() => Ui.Raise(card, "OnDoubleClick", System.EventArgs.Empty)));
+                }
+            });
+        }
+
+        [Fact]
         public void TheTableSurvivesASerializeRestoreRoundTrip()
         {
             Ui.Run(() =>

@@ -108,7 +108,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
 
         public SysDataGridView Grid
         {
-            get { return Find<SysDataGridView>(Control); }
+            get { return Control as SysDataGridView ?? Find<SysDataGridView>(Control); }
         }
 
         public static void Raise(Control p_control, string p_method, EventArgs p_args)
