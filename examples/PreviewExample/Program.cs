@@ -89,8 +89,19 @@ namespace PreviewExample
                 To = email.To,
                 CC = email.CC,
                 TransportMessageHeader = email.Header,
+                m_dictInternetHeaderProps = new Dictionary<string, ArrayList>(),
                 Attachments = new ArrayList()
             };
+            foreach (string line in email.Header.Replace("\r\n", "\n").Replace("\n\t", " ").Replace("\n ", " ").Split('\n'))
+            {
+                int colon = line.IndexOf(':');
+                if (colon <= 0)
+                    continue;
+                string name = line.Substring(0, colon);
+                if (!mail.m_dictInternetHeaderProps.ContainsKey(name))
+                    mail.m_dictInternetHeaderProps[name] = new ArrayList();
+                mail.m_dictInternetHeaderProps[name].Add(line.Substring(colon + 1).Trim());
+            }
             for (int i = 0; i < email.NumAttachments; i++)
             {
                 string name = email.GetAttachmentFilename(i);
