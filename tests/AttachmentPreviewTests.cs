@@ -139,6 +139,26 @@ namespace GalneVan.Widgets.BriroNex.Tests
         }
 
         [Fact]
+        public void TheCallerChoosesTheTabs()
+        {
+            Ui.Run(() =>
+            {
+                using (Preview preview = Open(Make("notes.txt", new byte[] { 1 })))
+                {
+                    SysAttachmentPreviewTabControl control = (SysAttachmentPreviewTabControl)preview.Control;
+                    control.ShowAllContactTabsWithoutComments();
+                    Assert.Equal(new[] { "Attachment", "Attachment Properties", "Hex", "Contact", "Contact Properties" },
+                        control.m_tabControl.TabPages.Cast<TabPage>().Select(p => p.Text));
+                    control.ShowTabs(new SysPreviewTabControl.TabsVisibilityDetails { HexView = false, NormalMailView = false, MailPropertiesView = false,
+                        ContactView = false, ContactPropertyView = false });
+                    Assert.Equal(new[] { "Attachment Properties", "Attachment", "Comments" }, control.m_tabControl.TabPages.Cast<TabPage>().Select(p => p.Text));
+                    control.ClearAllPreviewTabs();
+                    Assert.Equal(0, control.m_tabControl.TabPages.Count);
+                }
+            });
+        }
+
+        [Fact]
         public void AnUnsupportedExtensionOrAnAttachmentWithoutBytesShowsNothing()
         {
             Ui.Run(() =>

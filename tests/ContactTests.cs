@@ -24,7 +24,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
             {
                 new ContactItem { Contact_ID = new ContactID(Work, "1"), FullName = "Alice Able", CompanyName = "Acme", JobTitle = "Buyer",
                     Email1Address = "alice@acme.example", BusinessTelephoneNumber = "555-0100", MobileTelephoneNumber = "555-0101",
-                    Attachments = new ArrayList { new Attachment { FileName = "cv.txt", AsArray = new byte[] { 65 } } } },
+                    Attachments = new ArrayList { new Attachment { FileName = "cv.txt", AsArray = new byte[] { 65 }, Extension = ".txt",
+                        Attachment_ID = new AttachmentID("store", "Work", "1", "0", "cv.txt") } } },
                 new ContactItem { Contact_ID = new ContactID(Work, "2"), Title = "Dr", FirstName = "John", MiddleName = "Q", LastName = "Public",
                     CompanyName = "Globex", HomeTelephoneNumber = "555-0200", BusinessAddress = "1 Main St", BusinessAddressCity = "Springfield" },
                 new ContactItem { Contact_ID = new ContactID(Home, "3"), FullName = "Bob Other" }
@@ -200,6 +201,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Assert.Equal("John", properties[ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_FIRST")].GetValue(grid.SelectedObject));
                     Assert.Equal(ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_PERSONAL"),
                         properties[ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_FIRST")].Category);
+
+                    control.SetObjectToView(Contacts()[0]);
+                    DataGridView attachments = Ui.All<DataGridView>(preview.Show(preview.View<AttachmentView>())).Single();
+                    Assert.Equal("cv.txt", attachments.Rows.Cast<DataGridViewRow>().Single().Cells["ATTACHMENT_NAME"].Value);
                 }
             });
         }

@@ -170,6 +170,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
                 using (Preview preview = Preview.OfMail(out mail))
                 {
                     preview.Control.SelectCommentsView();
+                    Assert.Same(preview.View<CommentsView>().Parent, preview.Control.m_tabControl.SelectedTab);
                     CommentsView view = preview.Show(preview.View<CommentsView>());
                     RichTextBox box = Ui.All<RichTextBox>(view).Single();
                     Assert.Equal("first comment", box.Text);
