@@ -73,8 +73,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Assert.Equal("Quarterly report", properties[ResourceFetcher.GetString("MAILLIST_PROPERTY_SUBJECT")].GetValue(grid.SelectedObject));
                     Assert.Equal("alice@example.org", properties[ResourceFetcher.GetString("MAILLIST_PROPERTY_EMAIL")].GetValue(grid.SelectedObject));
                     Assert.True(properties[ResourceFetcher.GetString("MAILLIST_PROPERTY_SUBJECT")].IsReadOnly);
-                Assert.StartsWith("from client.example.org (192.0.2.5)", (string)properties["Received_2"].GetValue(grid.SelectedObject));
-                Assert.Equal("Internet Header Details", properties["Received_2"].Category);
+                    Assert.StartsWith("from client.example.org (192.0.2.5)", (string)properties["Received_2"].GetValue(grid.SelectedObject));
+                    Assert.Equal("Internet Header Details", properties["Received_2"].Category);
                 }
             });
         }

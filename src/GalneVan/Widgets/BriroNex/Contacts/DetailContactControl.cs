@@ -56,8 +56,9 @@ namespace GalneVan.Widgets.BriroNex.Contacts
         /// </summary>
         internal static string DescribeContact(ContactItem p_contact)
         {
-            DataRow row = DataStore.GetEmptyContactsFieldsDT().NewRow();
-            new ContactPresenter().GetContactRow(p_contact, ref row, new ImageList());
+            ContactPresenter presenter = new ContactPresenter();
+            DataRow row = presenter.ContactDT.NewRow();
+            presenter.GetContactRow(p_contact, ref row, new ImageList());
             StringBuilder text = new StringBuilder();
             AddLine(text, ResourceFetcher.ContactGridColDispNames.FULLNAME, Convert.ToString(row["FullName"]).Trim());
             AddLine(text, ResourceFetcher.ContactGridColDispNames.COMPANY, row["Company"]);
