@@ -154,6 +154,9 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     AttachmentView view = preview.Show(preview.View<AttachmentView>());
                     DataGridView grid = Ui.All<DataGridView>(view).Single();
                     Assert.Equal("notes.txt", grid.Rows[0].Cells["ATTACHMENT_NAME"].Value);
+                    DataGridViewColumn name = grid.Columns["ATTACHMENT_NAME"];
+                    Assert.True(name.Visible && name.Width >= 120 && name.HeaderText == "Attachment Name");
+                    Assert.False(grid.Columns["Mail_ID_CLASS_OBJECT"].Visible || grid.Columns["ATTACHMENT_ID_CLASS_OBJECT"].Visible);
                     Assert.Equal("Quarterly report", grid.Rows[0].Cells["MAIL_SUBJECT"].Value);
                     Assert.Equal(((Attachment)mail.Attachments[0]).Attachment_ID, preview.RequestedIDs.Last());
                     Assert.True(File.Exists(Path.Combine(preview.PreviewFolder, "Attachment.txt")));

@@ -35,6 +35,13 @@ namespace CDT.MailExaminerCommon
             foreach (string name in new string[] { Cols.ATTACHMENT_NAME, Cols.MAIL_SUBJECT, Cols.EXTENSION, Cols.SOURCE_FILE_NAME,
                 Cols.ATTACHMENT_SIZE, Cols.Mail_ID_CLASS_OBJECT, Cols.ATTACHMENT_ID_CLASS_OBJECT })
                 grid.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name });
+            grid.Columns[Cols.ATTACHMENT_NAME].MinimumWidth = 120;
+            grid.Columns[Cols.Mail_ID_CLASS_OBJECT].Visible = false;
+            grid.Columns[Cols.ATTACHMENT_ID_CLASS_OBJECT].Visible = false;
+            grid.Columns[Cols.SOURCE_FILE_NAME].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.SOURCE_FILE_NAME;
+            grid.Columns[Cols.ATTACHMENT_NAME].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.ATTACHMENT_NAME;
+            grid.Columns[Cols.MAIL_SUBJECT].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.MAIL_SUBJECT;
+            grid.Columns[Cols.ATTACHMENT_SIZE].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.ATTACHMENT_SIZE;
             return grid;
         }
     }
