@@ -48,6 +48,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     string text = Preview.Text(pane);
                     Assert.Contains("Review", text);
                     Assert.Contains("Went well.", text);
+                    Assert.Contains("Duration: 2 hours", text);
+                    Assert.Contains("Contact: John Public", text);
                     ToolStripItem[] links = Ui.All<ToolStrip>(pane).Single().Items.Cast<ToolStripItem>().ToArray();
                     Assert.Equal(new[] { "agenda.txt", "minutes.txt" }, links.Select(l => l.Text));
 

@@ -172,7 +172,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
 
                 if (m_objDetailJournal == null)
                 {
-                    m_objDetailJournal = new DetailJournalControl();
+                    m_objDetailJournal = new DetailJournalControl(m_objJournalPresenter.JournalDT);
                     m_objDetailJournal.Dock = DockStyle.Fill;
                     m_objDetailJournal.EventGetSelectedAttachmentData += new DetailJournalControl.GetAttachmentData(m_objDetailJournal_EventGetSelectedAttachmentData);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
@@ -17,12 +18,14 @@ namespace GalneVan.Widgets.BriroNex.Journals
         private ToolStrip m_attachmentStrip = new ToolStrip();
         private readonly AttachmentPresenter m_attachmentPresenter = new AttachmentPresenter();
         private JournalItem m_journal;
+        private readonly DataTable m_journalDT;
 
         public delegate byte[] GetAttachmentData(object SelectedAttachmentID);
         public event GetAttachmentData EventGetSelectedAttachmentData;
 
-        public DetailJournalControl()
+        public DetailJournalControl(DataTable p_journalDT)
         {
+            m_journalDT = p_journalDT;
             this.BackColor = Color.White;
             m_lblDetails.Dock = DockStyle.Top;
             m_lblDetails.AutoSize = true;
@@ -65,13 +68,17 @@ namespace GalneVan.Widgets.BriroNex.Journals
                 m_lblDetails.Text = string.Empty;
                 return;
             }
+            DataRow row = m_journalDT.NewRow();
+            foreach (DataRow listed in m_journalDT.Rows)
+                if (Equals(m_journal.Journal_ID, listed["JournalID"]))
+                    row = listed;
             StringBuilder text = new StringBuilder();
             text.AppendLine(ResourceFetcher.JournalGridColDispNames.SUBJECT + ": " + m_journal.Subject);
             text.AppendLine(ResourceFetcher.JournalGridColDispNames.ENTRYTYPE + ": " + m_journal.Type);
             text.AppendLine(ResourceFetcher.JournalGridColDispNames.START + ": " + m_journal.Start);
-            text.AppendLine(ResourceFetcher.JournalGridColDispNames.DURATION + ": " + m_journal.Duration);
+            text.AppendLine(ResourceFetcher.JournalGridColDispNames.DURATION + ": " + row["Duration"]);
             text.AppendLine(ResourceFetcher.JournalGridColDispNames.COMPANY + ": " + m_journal.Companies);
-            text.AppendLine(ResourceFetcher.JournalGridColDispNames.CONTACTNAME + ": " + m_journal.ContactNames);
+            text.AppendLine(ResourceFetcher.JournalGridColDispNames.CONTACTNAME + ": " + row["Contact"]);
             text.Append(ResourceFetcher.JournalGridColDispNames.CATEGORY + ": " + m_journal.Categories);
             m_lblDetails.Text = text.ToString();
         }
