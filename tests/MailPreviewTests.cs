@@ -159,7 +159,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Assert.False(grid.Columns["Mail_ID_CLASS_OBJECT"].Visible || grid.Columns["ATTACHMENT_ID_CLASS_OBJECT"].Visible);
                     Assert.Equal("Quarterly report", grid.Rows[0].Cells["MAIL_SUBJECT"].Value);
                     Assert.Equal(((Attachment)mail.Attachments[0]).Attachment_ID, preview.RequestedIDs.Last());
-                    Assert.True(File.Exists(Path.Combine(preview.PreviewFolder, "Attachment.txt")));
+                    Assert.True(Ui.WaitFor(() => File.Exists(Path.Combine(preview.PreviewFolder, "Attachment.txt"))));
                 }
             });
         }
