@@ -66,7 +66,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Assert.Equal("555-0200", grid["HomePhone1", 1].Value);
 
                     ui.ClickHeaderCheckBox();
-                    Assert.True(Ui.WaitFor(() => list.GetSelectedContactArrayList(true) != null && list.GetSelectedContactArrayList(true).Count == 2));
+                    Assert.True(Ui.WaitFor(() => list.GetSelectedContactArrayList(false) != null && list.GetSelectedContactArrayList(false).Count == 2));
                     Assert.Equal(new[] { new ContactID(Work, "1"), new ContactID(Work, "2") }, list.GetSelectedContactsFolderWise().Cast<ContactID>());
                     Assert.Equal(2, list.GetSelectedContactDT(false).Rows.Count);
 

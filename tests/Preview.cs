@@ -32,6 +32,8 @@ namespace GalneVan.Widgets.BriroNex.Tests
             Control.OnSubmitComments += text => Submitted.Add(text);
             m_ui = new Ui(Control);
             Control.SetObjectToView(p_item);
+            if (p_item != null)
+                Show((ViewUserControl)Control.m_tabControl.TabPages[0].Controls[0]);
         }
 
         /// <summary>The mail preview of the test message, with the changes a test makes to it or the control first.</summary>
