@@ -59,20 +59,6 @@ namespace GalneVan.Widgets.BriroNex.Tests
             Application.DoEvents();
         }
 
-        public static T Find<T>(Control p_parent, Func<T, bool> p_match = null) where T : Control
-        {
-            foreach (Control child in p_parent.Controls)
-            {
-                T found = child as T;
-                if (found != null && (p_match == null || p_match(found)))
-                    return found;
-                found = Find(child, p_match);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         public static System.Collections.Generic.IEnumerable<T> All<T>(Control p_parent) where T : Control
         {
             foreach (Control child in p_parent.Controls)
@@ -108,7 +94,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
 
         public SysDataGridView Grid
         {
-            get { return Control as SysDataGridView ?? Find<SysDataGridView>(Control); }
+            get { return Control as SysDataGridView ?? All<SysDataGridView>(Control).FirstOrDefault(); }
         }
 
         public static void Raise(Control p_control, string p_method, EventArgs p_args)
@@ -133,7 +119,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
         /// <summary>Clicks the checkbox in the grid's header: it toggles, then reports the click.</summary>
         public void ClickHeaderCheckBox()
         {
-            CheckBox box = Find<CheckBox>(Grid);
+            CheckBox box = All<CheckBox>(Grid).FirstOrDefault();
             box.Checked = !box.Checked;
             Raise(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
         }
