@@ -32,6 +32,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             Control.OnSubmitComments += text => Submitted.Add(text);
             m_ui = new Ui(Control);
             Control.SetObjectToView(p_item);
+            // The first tab loads in the background; another chosen meanwhile would write the same .eml at once.
             if (p_item != null)
                 Show((ViewUserControl)Control.m_tabControl.TabPages[0].Controls[0]);
         }
