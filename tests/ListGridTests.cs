@@ -19,7 +19,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
             return table;
         }
 
-        /// <summary>Shows the table's rows, hands the clicked row's Tag, reports a right click and checks all rows from the header.</summary>
+        /// <summary>Shows the table's rows, hands the clicked row's Tag, reports a right click and checks or clears all rows from the header.</summary>
         private static void Check(Func<DataTable, System.Windows.Forms.Control> p_create, Action<System.Windows.Forms.Control, Action<object>> p_onItem,
             Action<System.Windows.Forms.Control, Action<bool>> p_onTopCheck, Action<System.Windows.Forms.Control, Action<object, int, int>> p_onRightClick,
             Action<System.Windows.Forms.Control, DataTable> p_assign)
@@ -45,10 +45,33 @@ namespace GalneVan.Widgets.BriroNex.Tests
                 ui.RightClickCell(2, "Subject");
                 Assert.Equal(new[] { table.Rows[2]["Tag"], 2, ui.Grid.Columns["Subject"].Index }, rightClick);
                 Assert.True(ui.Grid.Rows[2].Selected);
+                ui.Grid.ClearSelection();
+                ui.RightClickCell(0, "Subject");
+                Assert.Equal(new[] { table.Rows[0]["Tag"], 0, ui.Grid.Columns["Subject"].Index }, rightClick);
+                Assert.True(ui.Grid.Rows[0].Selected);
 
                 ui.ClickHeaderCheckBox();
                 Assert.True(table.Rows.Cast<DataRow>().All(r => (bool)r["Select All"]));
                 Assert.Equal(true, topChecked);
+
+                // One row unticked leaves the header box between states; the next click on it clears all rows.
+                ui.ClickCell(1, "Select All");
+                Assert.False((bool)table.Rows[1]["Select All"]);
+                ui.ClickHeaderCheckBox();
+                Assert.True(table.Rows.Cast<DataRow>().All(r => !(bool)r["Select All"]));
+                Assert.Equal(false, topChecked);
+            }
+
+            // With the select column hidden there is no header checkbox; the first row is still handed on.
+            DataTable hidden = Table();
+            hidden.Columns["Select All"].ExtendedProperties["Hidden"] = true;
+            control = p_create(hidden);
+            item = null;
+            p_onItem(control, o => item = o);
+            using (new Ui(control))
+            {
+                p_assign(control, hidden);
+                Assert.Same(hidden.Rows[0]["Tag"], item);
             }
         }
 

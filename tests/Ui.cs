@@ -105,15 +105,22 @@ namespace GalneVan.Widgets.BriroNex.Tests
             Application.DoEvents();
         }
 
+        /// <summary>A left click: the grid reports the cell, then the mouse click on it.</summary>
         public void ClickCell(int p_row, string p_column)
         {
             Raise(Grid, "OnCellClick", new DataGridViewCellEventArgs(Grid.Columns[p_column].Index, p_row));
+            MouseClickCell(p_row, p_column, MouseButtons.Left);
         }
 
         public void RightClickCell(int p_row, string p_column)
         {
+            MouseClickCell(p_row, p_column, MouseButtons.Right);
+        }
+
+        private void MouseClickCell(int p_row, string p_column, MouseButtons p_button)
+        {
             System.Drawing.Rectangle cell = Grid.GetCellDisplayRectangle(Grid.Columns[p_column].Index, p_row, false);
-            Raise(Grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+            Raise(Grid, "OnMouseClick", new MouseEventArgs(p_button, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
         }
 
         /// <summary>Clicks the checkbox in the grid's header: it toggles, then reports the click.</summary>
@@ -136,6 +143,17 @@ namespace GalneVan.Widgets.BriroNex.Tests
                 System.Threading.Thread.Sleep(20);
             }
             return true;
+        }
+
+        /// <summary>Runs an action and returns the errors that the controls logged meanwhile.</summary>
+        public static string[] LoggedErrors(Action p_action)
+        {
+            log4net.Appender.MemoryAppender memory = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(memory);
+            try { p_action(); }
+            finally { ((log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository()).Root.RemoveAppender(memory); }
+            return memory.GetEvents().Where(e => e.Level >= log4net.Core.Level.Error)
+                .Select(e => e.RenderedMessage + ": " + e.ExceptionObject).ToArray();
         }
 
         public void Dispose()

@@ -205,6 +205,7 @@ namespace GalneVan.Widgets.BriroNex
                 Point newPoint = new Point(rect.Width / 2 - m_CkBox.Width / 2 + 1, rect.Height / 2 - m_CkBox.Height / 2);
                 m_CkBox.Location = newPoint;
                 m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
                 sysDataGridViewTasks.Controls.Add(m_CkBox);
                 m_CkBox.Enabled = false;
@@ -270,7 +271,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (null != sysDataGridViewTasks)
+                if (null != m_DataTable)
                 {
                     if (e.RowIndex == -1 && m_DataTable.Columns[e.ColumnIndex].DataType == typeof(Bitmap))
                     {
@@ -293,7 +294,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (e.RowCount > 1)
+                if (e.RowCount > 1 && m_CkBox != null)
                 {
                     if (CKBoxValue)
                     {
@@ -316,13 +317,16 @@ namespace GalneVan.Widgets.BriroNex
                             m_CkBox_CheckedChanged(sender, e);
                     }
                 }
-                else
+                else if (e.RowCount == 1)
                 {
-                    m_CkBox.Checked = CKBoxValue;
-                    if (CKBoxValue)
-                        m_CkBox.CheckState = CheckState.Checked;
-                    else
-                        m_CkBox.CheckState = CheckState.Unchecked;
+                    if (m_CkBox != null)
+                    {
+                        m_CkBox.Checked = CKBoxValue;
+                        if (CKBoxValue)
+                            m_CkBox.CheckState = CheckState.Checked;
+                        else
+                            m_CkBox.CheckState = CheckState.Unchecked;
+                    }
 
                     sysDataGridViewTasks.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
@@ -350,7 +354,8 @@ namespace GalneVan.Widgets.BriroNex
 
                 if (e.Button == MouseButtons.Right)
                 {
-                    sysDataGridViewTasks.SelectedRows[0].Selected = false;
+                    if (sysDataGridViewTasks.SelectedRows.Count > 0)
+                        sysDataGridViewTasks.SelectedRows[0].Selected = false;
                     sysDataGridViewTasks.Rows[indexRow].Selected = true;
 
                     if (null != evt_RightClick)
@@ -417,6 +422,8 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
+                if (sysDataGridViewTasks.RowCount == 0)
+                    return;
                 object objData = sysDataGridViewTasks.Rows[0].Cells["Tag"].Value;
 
                 if (objData != null && null != eGetTaskObject)

@@ -364,9 +364,9 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (!(this.sysDataGridViewMails == null))
+                if (null != m_DataTable)
                 {
-                    if ((e.RowIndex == -1) & m_DataTable.Columns[e.ColumnIndex].DataType == typeof(Bitmap))
+                    if (e.RowIndex == -1 && m_DataTable.Columns[e.ColumnIndex].DataType == typeof(Bitmap))
                     {
                         e.Graphics.DrawImage((Image)m_DataTable.Columns[e.ColumnIndex].ExtendedProperties["Image"], e.CellBounds);
                         e.Handled = true;
@@ -387,7 +387,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (e.RowCount > 1)
+                if (e.RowCount > 1 && m_CkBox != null)
                 {
                     if (CKBoxValue)
                     {
@@ -409,13 +409,16 @@ namespace GalneVan.Widgets.BriroNex
                             m_CkBox_CheckedChanged(sender, e);
                     }
                 }
-                else
+                else if (e.RowCount == 1)
                 {
-                    m_CkBox.Checked = CKBoxValue;
-                    if (CKBoxValue)
-                        m_CkBox.CheckState = CheckState.Checked;
-                    else
-                        m_CkBox.CheckState = CheckState.Unchecked;
+                    if (m_CkBox != null)
+                    {
+                        m_CkBox.Checked = CKBoxValue;
+                        if (CKBoxValue)
+                            m_CkBox.CheckState = CheckState.Checked;
+                        else
+                            m_CkBox.CheckState = CheckState.Unchecked;
+                    }
                     this.sysDataGridViewMails.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
 
@@ -446,7 +449,8 @@ namespace GalneVan.Widgets.BriroNex
 
                 if (e.Button == MouseButtons.Right)
                 {
-                    this.sysDataGridViewMails.SelectedRows[0].Selected = false;
+                    if (this.sysDataGridViewMails.SelectedRows.Count > 0)
+                        this.sysDataGridViewMails.SelectedRows[0].Selected = false;
                     this.sysDataGridViewMails.Rows[RowIndex].Selected = true;
                     if (null != this.evt_RightClick)
                         this.evt_RightClick(this.sysDataGridViewMails["Tag", RowIndex].Value, RowIndex, ColumnIndex);
@@ -462,6 +466,8 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
+                if (this.sysDataGridViewMails.RowCount == 0)
+                    return;
                 Object MailObject = this.sysDataGridViewMails.Rows[0].Cells["Tag"].Value;
                 if (MailObject != null && this.eGetMailObject != null)
                 {

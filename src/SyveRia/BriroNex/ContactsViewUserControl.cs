@@ -230,6 +230,7 @@ namespace GalneVan.Widgets.BriroNex
                     m_CkBox.Location = point;
 
                     m_CkBox.CheckedChanged += new EventHandler(this.m_CkBox_CheckedChanged);
+                    m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                     m_CkBox.MouseClick += new MouseEventHandler(this.m_CkBox_MouseClick);
 
                     // add checkbox to gridcontrol
@@ -302,7 +303,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (e.RowCount > 1)
+                if (e.RowCount > 1 && m_CkBox != null)
                 {
                     if (CKBoxValue == true)
                     {
@@ -324,13 +325,16 @@ namespace GalneVan.Widgets.BriroNex
                             m_CkBox_CheckedChanged(sender, e);      
                     }
                 }
-                else
+                else if (e.RowCount == 1)
                 {
-                    m_CkBox.Checked = CKBoxValue;
-                    if (CKBoxValue == true)
-                        m_CkBox.CheckState = CheckState.Checked;
-                    else
-                        m_CkBox.CheckState = CheckState.Unchecked;
+                    if (m_CkBox != null)
+                    {
+                        m_CkBox.Checked = CKBoxValue;
+                        if (CKBoxValue == true)
+                            m_CkBox.CheckState = CheckState.Checked;
+                        else
+                            m_CkBox.CheckState = CheckState.Unchecked;
+                    }
                     sysDataGridViewContacts.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
 
@@ -350,7 +354,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (null != sysDataGridViewContacts)
+                if (null != m_DataTable)
                 {
                     if (e.RowIndex == -1 && m_DataTable.Columns[e.ColumnIndex].DataType == typeof(Bitmap))
                     {
@@ -378,7 +382,8 @@ namespace GalneVan.Widgets.BriroNex
                 int colIndex = sysDataGridViewContacts.HitTest(e.X, e.Y).ColumnIndex;
                 if (e.Button == System.Windows.Forms.MouseButtons.Right)
                 {
-                    sysDataGridViewContacts.SelectedRows[0].Selected = false;
+                    if (sysDataGridViewContacts.SelectedRows.Count > 0)
+                        sysDataGridViewContacts.SelectedRows[0].Selected = false;
                     sysDataGridViewContacts.Rows[rowIndex].Selected = true;
 
                     if (null != evt_RightClick)
@@ -449,6 +454,8 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             { 
+                if (sysDataGridViewContacts.RowCount == 0)
+                    return;
                 Object obj = sysDataGridViewContacts.Rows[0].Cells["Tag"].Value;
                 if( obj != null && null != eGetContactObject )
                     eGetContactObject(obj);

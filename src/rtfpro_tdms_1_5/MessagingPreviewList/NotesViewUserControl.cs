@@ -209,6 +209,7 @@ namespace GalneVan.Widgets.BriroNex
                 m_CkBox.Location = lCkBoxLoc;
 
                 m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);     //to check unchek the item is checked
+                m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);     //to check unchek the item is checked
 
                 sysDataGridViewNotes.Controls.Add(m_CkBox);                            //Add checkbox to grid
@@ -274,7 +275,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (e.RowCount > 1)
+                if (e.RowCount > 1 && m_CkBox != null)
                 {
                     if (CKBoxValue)
                     {
@@ -296,10 +297,13 @@ namespace GalneVan.Widgets.BriroNex
                             m_CkBox_CheckedChanged(sender, e);
                     }
                 }
-                else
+                else if (e.RowCount == 1)
                 {
-                    m_CkBox.Checked = CKBoxValue;
-                    if (CKBoxValue) m_CkBox.CheckState = CheckState.Checked; else m_CkBox.CheckState = CheckState.Unchecked;
+                    if (m_CkBox != null)
+                    {
+                        m_CkBox.Checked = CKBoxValue;
+                        if (CKBoxValue) m_CkBox.CheckState = CheckState.Checked; else m_CkBox.CheckState = CheckState.Unchecked;
+                    }
                     sysDataGridViewNotes.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
                 if (e.RowIndex == 0)
@@ -324,7 +328,8 @@ namespace GalneVan.Widgets.BriroNex
                 Int32 curColumn = sysDataGridViewNotes.HitTest(e.X, e.Y).ColumnIndex;
                 if (e.Button == System.Windows.Forms.MouseButtons.Right)
                 {
-                    sysDataGridViewNotes.SelectedRows[0].Selected = false;
+                    if (sysDataGridViewNotes.SelectedRows.Count > 0)
+                        sysDataGridViewNotes.SelectedRows[0].Selected = false;
                     sysDataGridViewNotes.Rows[curRow].Selected = true;
                     if (evt_RightClick != null) evt_RightClick.Invoke(sysDataGridViewNotes["Tag", curRow].Value, curRow, curColumn);
                 }
@@ -387,7 +392,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (sysDataGridViewNotes != null)
+                if (m_DataTable != null)
                 {
                     if (e.RowIndex == -1 && (m_DataTable.Columns[e.ColumnIndex].DataType == typeof(System.Drawing.Bitmap)))
                     {
@@ -407,6 +412,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
+                if (sysDataGridViewNotes.RowCount == 0) return;
                 object lNotes = sysDataGridViewNotes.Rows[0].Cells["Tag"].Value;
                 if (lNotes != null && eGetNoteObject != null) eGetNoteObject(lNotes);
             }

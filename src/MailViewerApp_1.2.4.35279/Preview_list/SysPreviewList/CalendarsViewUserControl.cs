@@ -210,6 +210,7 @@ namespace GalneVan.Widgets.BriroNex
                 Point point = new Point(rect.Width / 2 - m_CkBox.Width / 2 + 1, rect.Height / 2 - m_CkBox.Height / 2);
                 m_CkBox.Location = point;
                 m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
                 //add checkbox to the header cell of datagridview
                 sysDataGridViewCalendar.Controls.Add(m_CkBox);
@@ -274,7 +275,7 @@ namespace GalneVan.Widgets.BriroNex
 
             try
             {
-                if (null != sysDataGridViewCalendar)
+                if (null != m_DataTable)
                 {
                     //draw image for image column header
                     if (e.RowIndex == -1 && m_DataTable.Columns[e.ColumnIndex].DataType == typeof(System.Drawing.Bitmap))
@@ -297,7 +298,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                if (e.RowCount > 1)
+                if (e.RowCount > 1 && m_CkBox != null)
                 {
                     if (CKBoxValue)
                     {
@@ -319,13 +320,16 @@ namespace GalneVan.Widgets.BriroNex
                             m_CkBox_CheckedChanged(sender, e);
                     }
                 }
-                else
+                else if (e.RowCount == 1)
                 {
-                    m_CkBox.Checked = CKBoxValue;
-                    if (CKBoxValue)
-                        m_CkBox.CheckState = CheckState.Checked;
-                    else
-                        m_CkBox.CheckState = CheckState.Unchecked;
+                    if (m_CkBox != null)
+                    {
+                        m_CkBox.Checked = CKBoxValue;
+                        if (CKBoxValue)
+                            m_CkBox.CheckState = CheckState.Checked;
+                        else
+                            m_CkBox.CheckState = CheckState.Unchecked;
+                    }
                     sysDataGridViewCalendar.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
                 if (e.RowIndex == 0)//auto click the first row for apearring the preview pane
@@ -418,6 +422,8 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
+                if (sysDataGridViewCalendar.RowCount == 0)
+                    return;
                 Object enty = sysDataGridViewCalendar.Rows[0].Cells["Tag"].Value;//view the preview of the first record when click column header 
                 if (enty != null)
                     if (eGetCalendarObject != null)

@@ -274,6 +274,7 @@ namespace GalneVan.Widgets.BriroNex.ViewUserControls
                     System.Drawing.Point point = new System.Drawing.Point(rect.Width / 2 - m_CkBox.Width / 2 + 1, rect.Height / 2 - m_CkBox.Height / 2);
                     m_CkBox.Location = point;
                     m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                    m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                     m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
                     sysDataGridViewJournals.Controls.Add(m_CkBox);
                     this.m_CkBox.Enabled = false;
@@ -352,7 +353,7 @@ namespace GalneVan.Widgets.BriroNex.ViewUserControls
         {
             try
             {
-                if (null != sysDataGridViewJournals)
+                if (null != m_DataTable)
                 {
                     if (e.RowIndex == -1 && m_DataTable.Columns[e.ColumnIndex].DataType == typeof(Bitmap))
                     {
@@ -383,7 +384,7 @@ namespace GalneVan.Widgets.BriroNex.ViewUserControls
         {
             try
             {
-                if (e.RowCount > 1)
+                if (e.RowCount > 1 && m_CkBox != null)
                 {
                     if (CKBoxValue)
                     {
@@ -405,13 +406,16 @@ namespace GalneVan.Widgets.BriroNex.ViewUserControls
                             m_CkBox_CheckedChanged(sender, e);
                     }
                 }
-                else
+                else if (e.RowCount == 1)
                 {
-                    m_CkBox.Checked = CKBoxValue;
-                    if (CKBoxValue)
-                        m_CkBox.CheckState = CheckState.Checked;
-                    else
-                        m_CkBox.CheckState = CheckState.Unchecked;
+                    if (m_CkBox != null)
+                    {
+                        m_CkBox.Checked = CKBoxValue;
+                        if (CKBoxValue)
+                            m_CkBox.CheckState = CheckState.Checked;
+                        else
+                            m_CkBox.CheckState = CheckState.Unchecked;
+                    }
                     this.sysDataGridViewJournals.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
                 if (e.RowIndex == 0)
@@ -505,6 +509,8 @@ namespace GalneVan.Widgets.BriroNex.ViewUserControls
         {
             try
             {
+                if (sysDataGridViewJournals.RowCount == 0)
+                    return;
                 object rowTagValue = sysDataGridViewJournals.Rows[0].Cells["Tag"].Value;
                 if (rowTagValue != null)
                 {
