@@ -77,6 +77,10 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     list.Remove_Selected_Rows_FromDT(new[] { new ContactID(Work, "1") });
                     Assert.Equal(1, list.SetContactOfSelectedFolder(Work));
                     Assert.Equal("Dr John Q Public", grid["FullName", 0].Value);
+
+                    // An ID without a row is passed over; the shown folder loses the removed contact at once.
+                    list.Remove_Selected_Rows_FromDT(new[] { new ContactID(Home, "9"), new ContactID(Work, "2") });
+                    Assert.Equal(0, grid.RowCount);
                 }
             });
         }
@@ -173,6 +177,13 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Assert.Equal(3, ui.Grid.RowCount);
                     Assert.Equal("Bob Other", ui.Grid["FullName", 2].Value);
 
+                    list.Remove_Selected_Rows_FromDT(new[] { new ContactID(Work, "1") });
+                    Assert.Equal(new object[] { "Dr John Q Public", "Bob Other" }, new[] { ui.Grid["FullName", 0].Value, ui.Grid["FullName", 1].Value });
+                    list.Remove_All_Rows_FromDT();
+                    Assert.Equal(0, ui.Grid.RowCount);
+                    list.ContactDataTable = null;
+                    Assert.NotNull(list.AddContact(Contacts()[0]));
+
                     ui.Grid.Columns["FullName"].HeaderText = "stale";
                     list.ChangeLanguage("English");
                     Assert.Equal("Full Name", ui.Grid.Columns["FullName"].HeaderText);
@@ -190,6 +201,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
                 SysContactPreviewTabControl control = new SysContactPreviewTabControl();
                 using (Preview preview = new Preview(control, id => null, null))
                 {
+                    Assert.NotNull(preview.View<NormalContactView>());
                     control.ShowAllContactTabs();
                     control.SetObjectToView(contact);
                     string text = Preview.Text(preview.Show(preview.View<NormalContactView>()));

@@ -133,7 +133,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                     strDisplayName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMECITY");
                     strCatgName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
-                    strDescription = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMECITY");
+                    strDescription = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMECITY");
 
                     objProperty = new CustomProperty(strDisplayName,
                         Convert.ToString(objContactItem.HomeAddressCity), true, true, strCatgName, strDescription);
@@ -166,7 +166,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                     strDisplayName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEMOBILE");
                     strCatgName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
-                    strDescription = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMECITY");
+                    strDescription = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMEMOBILE");
 
                     objProperty = new CustomProperty(strDisplayName,
                         Convert.ToString(objContactItem.MobileTelephoneNumber), true, true, strCatgName, strDescription);
@@ -199,7 +199,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                     strDisplayName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEWEBSITE");
                     strCatgName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
-                    strDescription = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEWEBSITE");
+                    strDescription = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMEWEBSITE");
 
                     objProperty = new CustomProperty(strDisplayName,
                         Convert.ToString(objContactItem.WebPage), true, true, strCatgName, strDescription);
@@ -286,10 +286,10 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         szPersonalEmailAddress += objContactItem.Email1Address;
 
                     if (!String.IsNullOrEmpty(objContactItem.Email2Address))
-                        szPersonalEmailAddress += "; " + objContactItem.Email2Address;
+                        szPersonalEmailAddress += (szPersonalEmailAddress.Length > 0 ? "; " : "") + objContactItem.Email2Address;
 
                     if (!String.IsNullOrEmpty(objContactItem.Email3Address))
-                        szPersonalEmailAddress += "; " + objContactItem.Email3Address;
+                        szPersonalEmailAddress += (szPersonalEmailAddress.Length > 0 ? "; " : "") + objContactItem.Email3Address;
 
                     strDisplayName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_EMAILS");
                     strCatgName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_PERSONAL");

@@ -91,7 +91,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
                     if (!string.IsNullOrEmpty(p_objContact.Suffix))
                         Name += " " + p_objContact.Suffix;
 
-                    contactRow["FullName"] = Name;
+                    contactRow["FullName"] = Name.Trim();
                 }
                 else
                 {

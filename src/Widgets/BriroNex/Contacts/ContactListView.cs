@@ -88,13 +88,13 @@ namespace GalneVan.Widgets.BriroNex.Contacts
         public DataTable ContactDataTable
         {
             get { return m_SelectedContactDT; }
-            set { if (m_SelectedContactDT != null) m_SelectedContactDT = value; else m_SelectedContactDT = DataStore.GetEmptyContactsFieldsDT(); }
+            set { if (value != null) m_SelectedContactDT = value; else m_SelectedContactDT = DataStore.GetEmptyContactsFieldsDT(); }
         }
 
         internal DataTable AllContactDataTable
         {
             get { return m_objAllContactDT; }
-            set { if (m_objAllContactDT != null) m_objAllContactDT = value; else m_objAllContactDT = DataStore.GetEmptyContactsFieldsDT(); }
+            set { if (value != null) m_objAllContactDT = value; else m_objAllContactDT = DataStore.GetEmptyContactsFieldsDT(); }
         }
 
         private ContextMenuStrip ObjContextMenu = null;
@@ -155,6 +155,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
                     }
                     objDetailContact.AssignValues(OContact, objTokens);
                     objDetailContact.ShowDialog();
+                    objDetailContact.Dispose();
                 }
 
             }
@@ -195,8 +196,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
 
                     if (m_SelectedContactDT != null && m_SelectedContactDT.Rows.Count > 0)
                     {
-                        Thread t1 = new Thread(new ThreadStart(CheckAllCheckBox));
-                        t1.Start();
+                        this.BeginInvoke(new UpdateUI(CheckAllCheckBox));
                     }
                 }
                 else
@@ -652,7 +652,10 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             {
                 if (p_objBinFormatter != null)
                 {
-                    l_objDataTable = (DataTable)p_objBinFormatter.Deserialize(p_objFileStrm);
+                    System.Runtime.Serialization.SerializationBinder l_objBinder = p_objBinFormatter.Binder;
+                    p_objBinFormatter.Binder = new ContactTableBinder();// a cached table holds no other types
+                    try { l_objDataTable = (DataTable)p_objBinFormatter.Deserialize(p_objFileStrm); }
+                    finally { p_objBinFormatter.Binder = l_objBinder; }
                     if (l_objDataTable != null)
                     {
                         l_objDataTable.Columns.Add("IsAttachment", typeof(Image)).SetOrdinal(1);// after succesfull add attachment image
@@ -841,7 +844,8 @@ namespace GalneVan.Widgets.BriroNex.Contacts
                 {
                     l_strUniqID = objContactID.GetUniqueID();
                     objDataRows = m_objAllContactDT.Select("UniqueContactID = '" + l_strUniqID + "'");
-                    objDataRows[0].Delete();
+                    if (objDataRows.Length > 0) objDataRows[0].Delete();
+                    foreach (DataRow objShownRow in m_SelectedContactDT.Select("UniqueContactID = '" + l_strUniqID + "'")) objShownRow.Delete();
                 }
                 UpdateGrid();
                 RefreshDataGridView();
@@ -861,6 +865,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             try
             {
                 m_objAllContactDT.Rows.Clear();
+                m_SelectedContactDT.Rows.Clear();
                 UpdateGrid();
                 RefreshDataGridView();
             }
@@ -1038,6 +1043,21 @@ namespace GalneVan.Widgets.BriroNex.Contacts
 
         #endregion
 
+
+        /// <summary>
+        /// Binds only the types that a serialized DataTable is made of.
+        /// </summary>
+        private sealed class ContactTableBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type l_objType in new Type[] { typeof(DataTable), typeof(Version) })
+                {
+                    if (l_objType.FullName == typeName) return l_objType;
+                }
+                throw new System.Runtime.Serialization.SerializationException("Unexpected type in the contact table: " + typeName);
+            }
+        }
 
         #region delegate
 

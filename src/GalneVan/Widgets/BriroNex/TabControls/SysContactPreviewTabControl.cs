@@ -12,7 +12,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
     {
         private string CLASS_NAME = "SysContactPreviewTabControl";
 
-        private TabsVisibilityDetails m_TabsVisibility = null;
+        private TabsVisibilityDetails m_TabsVisibility = new TabsVisibilityDetails();
 
         ///<summary>
         /// Constructor 

@@ -191,6 +191,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
                     objDetailControl.AssignValues(p_objContact, HighLightTokens);
                     objDetailControl.ChangeLanguage(ResourceMapper.SelectedLanguage);
                     objDetailControl.ShowDialog();
+                    objDetailControl.Dispose();
                 }
             }
             catch (Exception objException)
@@ -293,7 +294,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
                         for (int i = (MessageClass.DefaultContactCount - 1); i >= controlCount; i--)
                         {
                             if (i < flowLayoutContactBase.Controls.Count)
-                                flowLayoutContactBase.Controls.RemoveAt(i);
+                                flowLayoutContactBase.Controls[i].Dispose();// disposing a card also removes it
                         }
                     }
                 }
