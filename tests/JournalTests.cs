@@ -39,6 +39,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
                         control.AddJournal(entry);
                     Assert.Equal(2, ui.Grid.RowCount);
                     Assert.Equal(new object[] { "45 minutes", "2 hours" }, new[] { ui.Grid["Duration", 0].Value, ui.Grid["Duration", 1].Value });
+                    Assert.Equal(120, entries[1].Duration);
                     Assert.Equal("Phone call", ui.Grid["EntryType", 0].Value);
                     Assert.Equal("John Public", ui.Grid["Contact", 1].Value);
                     Assert.Equal("Sales", ui.Grid["Category", 0].Value);

@@ -138,7 +138,8 @@ namespace GalneVan.Widgets.BriroNex
                     if (blHighlight) hyperlinkLabel.BackColor = p_objColor;
                     else hyperlinkLabel.BackColor = AttachmentToolStrip.BackColor;
                     hyperlinkLabel.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-                    hyperlinkLabel.Image = (System.Drawing.Image)GetIcon(Value, Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Icons\\").ToBitmap();
+                    System.Drawing.Icon icon = GetIcon(Value, Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Icons\\");
+                    if (icon != null) hyperlinkLabel.Image = (System.Drawing.Image)icon.ToBitmap();
                     hyperlinkLabel.TextImageRelation = TextImageRelation.ImageBeforeText;
                     hyperlinkLabel.Text = Value;
                     hyperlinkLabel.AutoSize = true;

@@ -83,8 +83,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
 
                 if (JournalObj.Duration > 59)
                 {
-                    JournalObj.Duration = JournalObj.Duration / 60;
-                    duration = JournalObj.Duration + " hours";
+                    duration = JournalObj.Duration / 60 + " hours";
                 }
                 else
                 {

@@ -29,13 +29,13 @@ namespace GalneVan.Widgets.BriroNex
         }
 
         /// <summary>
-        /// Fills hIcon with the icon associated with the file (there is no shell32 here).
+        /// Fills hIcon with a new handle of the icon associated with the file, which the caller owns (there is no shell32 here).
         /// </summary>
         internal static IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, out SHFILEINFO psfi, uint cbFileInfo, SHGFI uFlags)
         {
             psfi = new SHFILEINFO();
             if ((uFlags & SHGFI.Icon) == SHGFI.Icon)
-                psfi.hIcon = Icon.ExtractAssociatedIcon(pszPath).Handle;
+                psfi.hIcon = Icon.ExtractAssociatedIcon(pszPath).ToBitmap().GetHicon();
             return psfi.hIcon;
         }
     }
