@@ -29,6 +29,31 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Ui.Raise(Ui.All<LinkLabel>(preview.View<NormalMailView>()).Single(), "OnClick", EventArgs.Empty);
                     Assert.Equal("some notes", File.ReadAllText(Path.Combine(CoreDataTree.UI.MailPreview.MailControl.m_strPreViewFolderPath, "notes.txt")).Trim());
                 }
+                // The HTML bytes are read in the charset that the HTML declares, quoted as it usually is.
+                using (Preview preview = Preview.OfMail(out mail, null, m => m.ByteArrHtmlBody =
+                    System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes("<html><head><meta charset=\"iso-8859-1\"></head><p>Caf\u00e9</p></html>")))
+                {
+                    Assert.Contains("<p>Caf\u00e9</p>", mail.HTMLBody);
+                }
+            });
+        }
+
+        [Fact]
+        public void TheLastMailChosenWhileOneLoadsIsTheOneShown()
+        {
+            Ui.Run(() =>
+            {
+                Mail mail;
+                string folder;
+                using (Preview preview = Preview.OfMail(out mail))
+                {
+                    preview.Control.SetObjectToView(Fixtures.MailFromEml(Fixtures.HtmlEml.Replace("Quarterly report", "Second mail"), out folder));
+                    preview.Control.SetObjectToView(Fixtures.MailFromEml(Fixtures.HtmlEml.Replace("Quarterly report", "Third mail"), out folder));
+                    NormalMailView view = preview.View<NormalMailView>();
+                    Assert.True(Ui.WaitFor(() => Preview.Text(view).Contains("Third mail")));
+                    Assert.True(Ui.WaitFor(() => !view.IsBusy));
+                    Assert.DoesNotContain("Second mail", Preview.Text(view));
+                }
             });
         }
 
@@ -138,7 +163,7 @@ namespace GalneVan.Widgets.BriroNex.Tests
                 }
                 using (Preview preview = Preview.OfMail(out mail, null, m => { m.HTMLBody = null; m.RTFBody = @"{\rtf1\ansi Hello RTF}"; }))
                 {
-                    Assert.Equal(@"{\rtf1\ansi Hello RTF}", Preview.Text(preview.Show(preview.View<RTFView>())));
+                    Assert.Equal("Hello RTF", Preview.Text(preview.Show(preview.View<RTFView>())).Trim());
                 }
             });
         }
@@ -202,6 +227,11 @@ namespace GalneVan.Widgets.BriroNex.Tests
                     Assert.DoesNotContain("Hex", captions);
                     Assert.DoesNotContain("MIME", captions);
                     Assert.Equal(new[] { "Mail", "Properties", "Message Header", "E-mail Hops", "HTML", "RTF", "Attachments", "Comments" }, captions);
+
+                    preview.Control.ShowCommentsView = false;
+                    Assert.DoesNotContain("Comments", preview.Control.m_tabControl.TabPages.Cast<TabPage>().Select(p => p.Text));
+                    preview.Control.ShowCommentsView = true;
+                    Assert.Contains("Comments", preview.Control.m_tabControl.TabPages.Cast<TabPage>().Select(p => p.Text));
 
                     preview.Control.m_tabControl.TabPages[0].Text = "stale";
                     preview.Control.OnLanguageChanged("English");

@@ -316,9 +316,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                                 objEmail.LoadEml(((Mail)p_viewDetails).m_strEMLFilePath);
                                 strMessageHeader = objEmail.Header;
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-                                
+                                MainUserControl.LogError(CLASS_NAME, "LoadViewDetails", ex);
                             }                            
                         }
                         else

@@ -180,7 +180,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
 
 
-                    strPropertyname = ResourceFetcher.GetString("MAILLIST_PROPERTYDESCRIPTION_HTML");
+                    strPropertyname = ResourceFetcher.GetString("MAILLIST_PROPERTY_HTML");
                     strCategory = ResourceFetcher.GetString("MAILLIST_PROPERTYCATEGORY_BODYDETAIL");
                     strDesc = ResourceFetcher.GetString("MAILLIST_PROPERTYDESCRIPTION_HTML");
                     custProperty = new CustomProperty(strPropertyname, objMail.HTMLBody, true, true, strCategory, strDesc);

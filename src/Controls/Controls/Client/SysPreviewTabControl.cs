@@ -354,7 +354,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
                 
-                m_objTabControlPresenter = new SysPreviewTabControlPresenter();
+                ObjTabControlPresenter = new SysPreviewTabControlPresenter();
 
                 m_mailPropertiesView.ObjViewPresenter = new MailPropertyViewPresenter();
              
@@ -725,6 +725,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                         if (objTabInfo.IsVisible)
                         {
                             objTabInfo.IsVisible = false;
+                            m_tabControl.TabPages.RemoveByKey(objTabInfo.TabPageKey);
                         }
                         else
                         {

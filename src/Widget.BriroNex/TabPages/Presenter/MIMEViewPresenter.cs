@@ -44,12 +44,12 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     l_chkLoadEml = new Chilkat.Email();
 
                     /*Loads mimeContent to memory*/
-                    l_chkLoadEml.LoadEml(l_objMail.m_strEMLFilePath);
+                    bool l_blnIsLoaded = l_chkLoadEml.LoadEml(l_objMail.m_strEMLFilePath);
 
                     /* retrieving mimeContent from chilkat component*/
                     try
                     {
-                        l_strMimeContent = l_chkLoadEml.GetMime();
+                        l_strMimeContent = l_blnIsLoaded ? l_chkLoadEml.GetMime() : GetMimeContentByProperty(l_objMail);
                     }
                     catch (Exception)
                     {
@@ -86,15 +86,15 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     throw new Exception("Mail object is null.");
                 }
                 Chilkat.Email l_chkMimeProc = new Chilkat.Email();
+                l_chkMimeProc.From = p_objMail.SenderEmailAddress;
                 l_chkMimeProc.FromName = p_objMail.SenderName;
                 l_chkMimeProc.FromAddress = p_objMail.SenderEmailAddress;
-                l_chkMimeProc.From = p_objMail.SenderEmailAddress;
                 l_chkMimeProc.AddMultipleTo(p_objMail.To);
                 l_chkMimeProc.AddMultipleCC(p_objMail.CC);
                 l_chkMimeProc.AddMultipleBcc(p_objMail.BCC);
                 l_chkMimeProc.Subject = p_objMail.Subject;
-                l_chkMimeProc.LocalDate = p_objMail.SentOn;
                 l_chkMimeProc.EmailDate = p_objMail.ReceivedDateTime;
+                l_chkMimeProc.LocalDate = p_objMail.SentOn;
                 l_chkMimeProc.Body = p_objMail.Body;
                 l_chkMimeProc.AddHtmlAlternativeBody(p_objMail.HTMLBody);
 

@@ -68,7 +68,8 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 l_Encoding = Encoding.GetEncoding("utf-8");
             else
             {
-                l_Encoding = Encoding.GetEncoding(l_CharSet);
+                try { l_Encoding = Encoding.GetEncoding(l_CharSet); }
+                catch (ArgumentException) { l_Encoding = Encoding.GetEncoding("utf-8"); }// a charset unknown here is read as the default
             }
             return l_Encoding;
         }
@@ -189,8 +190,11 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     l_strFilePath = System.IO.Path.Combine(MessageClass.str_AppDestinationPath, Path.GetFileNameWithoutExtension(p_objMail.m_strEMLFilePath) + ".eml");
                     l_blnIsSuccess = l_objMailManipul.convertEmailItemToEml(ref p_objMail, l_strFilePath, MessageClass.str_AppDestinationPath);
 
-                    m_FileCreated(l_strFilePath);
-                    p_objMail.m_strEMLFilePath = l_strFilePath;
+                    if (l_blnIsSuccess)
+                    {
+                        m_FileCreated(l_strFilePath);
+                        p_objMail.m_strEMLFilePath = l_strFilePath;
+                    }
                 }
             }
             catch (Exception objException)

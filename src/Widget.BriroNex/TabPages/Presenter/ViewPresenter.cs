@@ -11,6 +11,8 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
     {
         string CLASS_NAME;
         protected BackgroundWorker m_bgworkerLoadView;
+        private object m_objPendingView = null;
+        private bool m_blnIsViewPending = false;
 
         #region Events
 
@@ -186,6 +188,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 }
                 else
                 {
+                    // the latest request is loaded as soon as the running one completes
+                    m_objPendingView = p_objectToView;
+                    m_blnIsViewPending = true;
                     m_bgworkerLoadView_RunWorkerCompleted(null, new RunWorkerCompletedEventArgs(null, new System.Exception("m_bgworkerLoadView is Busy."), true));
                 }
             }
@@ -199,6 +204,12 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
+                if (null != sender && m_blnIsViewPending)
+                {
+                    m_blnIsViewPending = false;
+                    m_bgworkerLoadView.RunWorkerAsync(m_objPendingView);
+                    return;
+                }
                 if (e.Cancelled)
                 {
                     m_LoadViewDetails(null);
@@ -258,6 +269,8 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     if ((l_intStartCharSetIndex = p_strHtmlBody.IndexOf(l_strCharSet, StringComparison.OrdinalIgnoreCase)) != -1)
                     {
                         l_intStartCharSetIndex = l_intStartCharSetIndex + l_strCharSet.Length;
+                        if (l_intStartCharSetIndex < p_strHtmlBody.Length && p_strHtmlBody[l_intStartCharSetIndex] == '"')
+                            l_intStartCharSetIndex++;// charset="utf-8": the name starts after the quote
                         l_intEndIndex = p_strHtmlBody.IndexOf("\"", l_intStartCharSetIndex + 1);
                         if (l_intEndIndex == -1)
                             l_intEndIndex = p_strHtmlBody.IndexOf(";", l_intStartCharSetIndex + 1);

@@ -283,7 +283,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                     if (matches.Count > 0)
                                     {
                                         if (string.IsNullOrEmpty(DestinationDomainName))
-                                            DestinationDomainName = matches[0].Value.Replace("by", "");
+                                            DestinationDomainName = matches[0].Value.Substring(2).Trim();// the match starts with "by"
                                     }
                                 }
 
@@ -359,14 +359,14 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 Pos = f_Line.IndexOf(WITH_TAG);
                 TheText = f_Line.Substring(0, Pos - 1);
 
-                if (TheText.ToLower().Contains(RECIVED_BY.ToLower()))
-                    TheText = TheText.ToLower().Replace(RECIVED_BY.ToLower(), "");
-                else if (TheText.ToLower().Contains(RECIVED_FROM.ToLower()))
-                    TheText = TheText.ToLower().Replace(RECIVED_FROM.ToLower(), "");
-                else if (TheText.ToLower().Contains(X_RECIVED_BY.ToLower()))
+                if (TheText.ToLower().Contains(X_RECIVED_BY.ToLower()))
                     TheText = TheText.ToLower().Replace(X_RECIVED_BY.ToLower(), "");
                 else if (TheText.ToLower().Contains(X_RECIVED_FROM.ToLower()))
                     TheText = TheText.ToLower().Replace(X_RECIVED_FROM.ToLower(), "");
+                else if (TheText.ToLower().Contains(RECIVED_BY.ToLower()))
+                    TheText = TheText.ToLower().Replace(RECIVED_BY.ToLower(), "");
+                else if (TheText.ToLower().Contains(RECIVED_FROM.ToLower()))
+                    TheText = TheText.ToLower().Replace(RECIVED_FROM.ToLower(), "");
 
                 TheText = TheText.Trim();
             }

@@ -90,6 +90,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 if (!this.CompareObjects(ObjectToView, p_objObjectToView))
                 {
                     ThreadPool.QueueUserWorkItem(new WaitCallback(DeletePreviouslyCreatedFile), this.m_previouslyCreatedFiles);
+                    this.m_previouslyCreatedFiles = null;
                     ObjectToView = null;
                     ObjectToView = p_objObjectToView;
                     retVal = true;
@@ -101,7 +102,6 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
             }
             finally
             {
-                this.m_previouslyCreatedFiles = null;
                 p_objObjectToView = null;
             }
             return retVal;

@@ -80,7 +80,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 if (!string.IsNullOrEmpty(strRTFCntnt))
                 {
                     richTextBox_RTFView.Visible = true;
-                    richTextBox_RTFView.Text = strRTFCntnt;
+                    richTextBox_RTFView.Rtf = strRTFCntnt;
 
                     
 
