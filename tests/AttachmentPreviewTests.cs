@@ -129,6 +129,11 @@ namespace GalneVan.Widgets.BriroNex.Tests
                         AxFramerControl framer = Ui.All<AxFramerControl>(ShowNormal(preview)).Single();
                         Assert.Equal(Path.Combine(preview.PreviewFolder, "Attachment.docx"), framer.DocumentPath);
                         Assert.True(File.Exists(framer.DocumentPath));
+
+                        // The next Office file gets a new framer; the one it replaces is released.
+                        preview.Control.SetObjectToView(Make("memo.docx", new byte[] { 0x50, 0x4B }));
+                        Assert.True(Ui.WaitFor(() => framer.IsDisposed));
+                        Assert.Single(Ui.All<AxFramerControl>(preview.View<NormalAttachmentView>()));
                     }
                 }
                 finally

@@ -174,6 +174,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     MainUserControl.LogError(CLASS_NAME, "GetOfficeComponentPath", ex);
                 }
 
+                if (rgs != null) rgs.Close();
                 rgs = Registry.LocalMachine;
                 if (string.IsNullOrEmpty(strPath))
                 {
@@ -539,7 +540,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     }
                     isEmbedded = p_objAttachmentobj.IsEmbeded;
                     string strNewFileName = "Attachment" + strFileExtension;
-                    if (p_objAttachmentobj.AsArray != null || strFileExtension.ToUpper() == ".eml" || isEmbedded)
+                    if (p_objAttachmentobj.AsArray != null || strFileExtension.ToLower() == ".eml" || isEmbedded)
                     {
                         string strTempFilePath = string.Empty;
                         try

@@ -195,6 +195,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                                 objPreviewAttachmentsDetails.FilePath);
                         }
                     }
+                    blnLoadViewDetails = true;
                 }
                 else
                 {
@@ -252,6 +253,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 {
                     if (Controls.Contains(m_axFramerOfficePreview))
                         Controls.Remove(m_axFramerOfficePreview);
+                    m_axFramerOfficePreview.Dispose();
                     m_axFramerOfficePreview = null;
                 }
             }

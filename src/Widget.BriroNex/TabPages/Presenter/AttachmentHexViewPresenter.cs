@@ -62,12 +62,17 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 {
                     l_strFilePath = System.IO.Path.Combine(MessageClass.str_AppFilePreviewPath, System.IO.Path.GetFileName(p_objAttachment.FileName));
                     if (null != p_objAttachment.AsArray)
+                    {
                         System.IO.File.WriteAllBytes(l_strFilePath, p_objAttachment.AsArray);
-                    m_FileCreated(l_strFilePath);
+                        m_FileCreated(l_strFilePath);
+                    }
+                    else
+                        l_strFilePath = string.Empty;
                 }
             }
             catch (Exception objException)
             {
+                l_strFilePath = string.Empty;
                 MainUserControl.LogError(CLASS_NAME, "ConvertAttachmentItemToEml", objException);
             }
             finally

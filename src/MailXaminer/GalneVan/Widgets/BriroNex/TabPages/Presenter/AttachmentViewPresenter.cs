@@ -138,17 +138,17 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                             if (m_objExtWithCategory.ContainsKey(FileExt.ToLower()))
                                 img = GetCategoryIconImage(m_objExtWithCategory[FileExt.ToLower()]);
 
-                            sysDGV.Rows.Add();
+                            int rowIndex = sysDGV.Rows.Add();
 
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = img;
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strFileName;
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMailSubject;
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = FileExt;
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (FileSize / 1024 == 0) ? 1 : (FileSize / 1024);
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attach.Attachment_ID.m_objItemID;
-                            sysDGV.Rows[i].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attach.Attachment_ID;
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = img;
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strFileName;
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMailSubject;
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = FileExt;
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (FileSize / 1024 == 0) ? 1 : (FileSize / 1024);
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attach.Attachment_ID.m_objItemID;
+                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attach.Attachment_ID;
 
                             attach = null;
                         }
