@@ -145,17 +145,6 @@ namespace GalneVan.Widgets.BriroNex.Tests
             return true;
         }
 
-        /// <summary>Runs an action and returns the errors that the controls logged meanwhile.</summary>
-        public static string[] LoggedErrors(Action p_action)
-        {
-            log4net.Appender.MemoryAppender memory = new log4net.Appender.MemoryAppender();
-            log4net.Config.BasicConfigurator.Configure(memory);
-            try { p_action(); }
-            finally { ((log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository()).Root.RemoveAppender(memory); }
-            return memory.GetEvents().Where(e => e.Level >= log4net.Core.Level.Error)
-                .Select(e => e.RenderedMessage + ": " + e.ExceptionObject).ToArray();
-        }
-
         public void Dispose()
         {
             Form.Close();
