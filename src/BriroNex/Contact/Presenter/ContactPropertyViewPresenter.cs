@@ -377,7 +377,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     strCatgName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     strDescription = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_ORG");
 
-                    objProperty = new CustomProperty(strDisplayName, Convert.ToString(objContactItem.OrganizationalIDNumber), true, true, strCatgName, strDescription);
+                    objProperty = new CustomProperty(strDisplayName, Convert.ToString(objContactItem.CompanyName), true, true, strCatgName, strDescription);
                     objPropertyGrid.Add(objProperty);
 
                     //Title

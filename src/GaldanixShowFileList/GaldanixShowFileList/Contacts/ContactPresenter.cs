@@ -47,6 +47,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             catch (Exception ex)
             {
                 MainUserControl.LogError(CLASS_NAME, METHOD_NAME, ex);
+                contactRow = null;
             }
             return ContactDT;
         }
@@ -117,6 +118,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             catch (Exception ex)
             {
                   MainUserControl.LogError(CLASS_NAME, METHOD_NAME, ex);
+                  throw;// the caller adds no half-filled row
             }
             finally
             {

@@ -448,6 +448,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             catch (Exception exc)
             {
                 MainUserControl.LogError(CLASS_NAME, METHOD_NAME, exc);
+                l_objRow = null;
             }
             return l_objRow;
         }
@@ -481,6 +482,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             catch (Exception exc)
             {
                 MainUserControl.LogError(CLASS_NAME, METHOD_NAME, exc);
+                l_objRow = null;
             }
             return l_objRow;
         }

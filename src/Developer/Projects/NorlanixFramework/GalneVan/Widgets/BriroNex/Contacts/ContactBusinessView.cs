@@ -36,6 +36,10 @@ namespace GalneVan.Widgets.BriroNex.Contacts
         /// </summary>
         private int EndPoint = MessageClass.DefaultContactCount - 1;
         /// <summary>
+        /// Cards are being filled; scrolling waits until they are
+        /// </summary>
+        private bool IsFillingCards = false;
+        /// <summary>
         /// Gets or sets the contact data table.
         /// </summary>
         /// <value>The contact data table.</value>
@@ -207,7 +211,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             string strMethodName = "ScrollDown";
             try
             {
-                if (SelectedContactDT == null)
+                if (SelectedContactDT == null || IsFillingCards)
                     return;
                 if (IsCntrlCountIncrease)
                 {
@@ -229,7 +233,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             string strMethodName = "ScrollUP";
             try
             {
-                if (SelectedContactDT == null)
+                if (SelectedContactDT == null || IsFillingCards)
                     return;
                 StartPoint -= MessageClass.PageSize;
                 EndPoint -= MessageClass.PageSize;
@@ -261,6 +265,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             ContactBusinessCard objBusinessCard = null; ;
             try
             {
+                IsFillingCards = true;
                 if (p_objCurrentDT != null)
                 {
                     for (int counter = StartPoint; counter <= EndPoint; counter++)
@@ -302,6 +307,10 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             catch (Exception objException)
             {
                 MainUserControl.LogError(CLASS_NAME, strMethodName, objException);
+            }
+            finally
+            {
+                IsFillingCards = false;
             }
         }
         /// <summary>
