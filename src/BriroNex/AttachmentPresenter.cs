@@ -295,7 +295,8 @@ namespace GalneVan.Widgets.BriroNex
             try
             {
                 System.Drawing.Icon icon;
-                icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+                Helper.DestroyIcon(shinfo.hIcon);
 
                 return icon;
             }

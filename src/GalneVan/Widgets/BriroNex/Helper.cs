@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
@@ -12,10 +13,12 @@ namespace GalneVan.Widgets.BriroNex
     }
 
     /// <summary>
-    /// The shell's file information, as shell32's SHGetFileInfo gives it on Windows.
+    /// The shell's file information, as shell32's SHGetFileInfo gives it on Windows, and user32's DestroyIcon that frees its icon.
     /// </summary>
     internal static class Helper
     {
+        private static readonly Dictionary<IntPtr, Icon> s_handedOutIcons = new Dictionary<IntPtr, Icon>();
+
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
         internal struct SHFILEINFO
         {
@@ -29,14 +32,35 @@ namespace GalneVan.Widgets.BriroNex
         }
 
         /// <summary>
-        /// Fills hIcon with a new handle of the icon associated with the file, which the caller owns (there is no shell32 here).
+        /// Fills hIcon with a new handle of the icon associated with the file, which the caller frees with DestroyIcon (there is no shell32 here).
         /// </summary>
         internal static IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, out SHFILEINFO psfi, uint cbFileInfo, SHGFI uFlags)
         {
             psfi = new SHFILEINFO();
             if ((uFlags & SHGFI.Icon) == SHGFI.Icon)
-                psfi.hIcon = Icon.ExtractAssociatedIcon(pszPath).ToBitmap().GetHicon();
+            {
+                Icon icon = (Icon)Icon.ExtractAssociatedIcon(pszPath).Clone();
+                lock (s_handedOutIcons)
+                    s_handedOutIcons[icon.Handle] = icon;
+                psfi.hIcon = icon.Handle;
+            }
             return psfi.hIcon;
+        }
+
+        /// <summary>
+        /// Frees an icon handle that SHGetFileInfo handed out.
+        /// </summary>
+        internal static bool DestroyIcon(IntPtr hIcon)
+        {
+            Icon icon;
+            lock (s_handedOutIcons)
+            {
+                if (!s_handedOutIcons.TryGetValue(hIcon, out icon))
+                    return false;
+                s_handedOutIcons.Remove(hIcon);
+            }
+            icon.Dispose();
+            return true;
         }
     }
 }
