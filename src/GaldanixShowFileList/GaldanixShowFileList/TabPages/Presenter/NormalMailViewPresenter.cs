@@ -73,7 +73,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 else if (false == string.IsNullOrEmpty(mailObj.BodyPrefix))
                 {
                     displayHead = m_GetHighlightedHtmlBody(mailObj.BodyPrefix);
-                    viewDetails.AddBodyDetails(displayHead, CoreDataTree.UI.MailPreview.MailControl.BodyType.PlainText, null);
+                    viewDetails.AddBodyDetails(displayHead, CoreDataTree.UI.MailPreview.MailControl.BodyType.HtmlText, null);
                 }
                
                 displayHead = mailObj.SenderEmailAddress;

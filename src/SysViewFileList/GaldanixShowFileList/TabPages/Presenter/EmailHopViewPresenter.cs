@@ -357,7 +357,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     return null;
 
                 Pos = f_Line.IndexOf(WITH_TAG);
-                TheText = f_Line.Substring(0, Pos - 1);
+                TheText = Pos < 0 ? f_Line.Split(';')[0] : f_Line.Substring(0, Pos - 1);// without "with" the name runs up to the date
 
                 if (TheText.ToLower().Contains(X_RECIVED_BY.ToLower()))
                     TheText = TheText.ToLower().Replace(X_RECIVED_BY.ToLower(), "");
