@@ -139,7 +139,7 @@ namespace GalneVan.Widgets.BriroNex
                     else hyperlinkLabel.BackColor = AttachmentToolStrip.BackColor;
                     hyperlinkLabel.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                     System.Drawing.Icon icon = GetIcon(Value, Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Icons\\");
-                    if (icon != null) hyperlinkLabel.Image = (System.Drawing.Image)icon.ToBitmap();
+                    if (icon != null) hyperlinkLabel.Image = icon.ToBitmap();
                     hyperlinkLabel.TextImageRelation = TextImageRelation.ImageBeforeText;
                     hyperlinkLabel.Text = Value;
                     hyperlinkLabel.AutoSize = true;

@@ -387,7 +387,7 @@ namespace GalneVan.Widgets.BriroNex
                     sysDataGridViewContacts.Rows[rowIndex].Selected = true;
 
                     if (null != evt_RightClick)
-                        evt_RightClick((object)sysDataGridViewContacts["Tag", rowIndex].Value, rowIndex, colIndex);
+                        evt_RightClick(sysDataGridViewContacts["Tag", rowIndex].Value, rowIndex, colIndex);
 
                 }
                 else if (e.Button == System.Windows.Forms.MouseButtons.Left)

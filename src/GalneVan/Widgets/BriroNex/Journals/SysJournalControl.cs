@@ -64,7 +64,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
             try
             {
                 if (EventGetSelectedAttachmentData != null)
-                    attachData = (byte[])EventGetSelectedAttachmentData(SelectedAttachmentID);
+                    attachData = EventGetSelectedAttachmentData(SelectedAttachmentID);
             }
             catch (Exception Exp)
             {
@@ -168,7 +168,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
             try
             {
                 if (OnFetchingJournal != null)
-                    objRetVal = (object)OnFetchingJournal(journalID);
+                    objRetVal = OnFetchingJournal(journalID);
 
                 if (m_objDetailJournal == null)
                 {

@@ -132,43 +132,43 @@ namespace GalneVan.Widgets.BriroNex.TabControls
          public void ShowAllContactTabsWithComments()
         {
             this.ClearAllPreviewTabs();
-            SetTabVisiblity(((System.Windows.Forms.Control)m_normalAttachmentView).Name, true);
-            SetTabVisiblity(((System.Windows.Forms.Control)m_attachmentPropertiesView).Name, true);
-            SetTabVisiblity(((System.Windows.Forms.Control)m_hexView).Name, true);
-            SetTabVisiblity(((System.Windows.Forms.Control)m_NormalContactView).Name, true);
-            SetTabVisiblity(((System.Windows.Forms.Control)m_ObjContactPropertyView).Name, true);
-            SetTabVisiblity(((System.Windows.Forms.Control)m_commentsView).Name, true);
+            SetTabVisiblity(m_normalAttachmentView.Name, true);
+            SetTabVisiblity(m_attachmentPropertiesView.Name, true);
+            SetTabVisiblity(m_hexView.Name, true);
+            SetTabVisiblity(m_NormalContactView.Name, true);
+            SetTabVisiblity(m_ObjContactPropertyView.Name, true);
+            SetTabVisiblity(m_commentsView.Name, true);
 
         }
 
          public void ShowAllContactTabsWithoutComments()
          {
              this.ClearAllPreviewTabs();
-             SetTabVisiblity(((System.Windows.Forms.Control)m_normalAttachmentView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_attachmentPropertiesView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_hexView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_NormalContactView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_ObjContactPropertyView).Name, true);
+             SetTabVisiblity(m_normalAttachmentView.Name, true);
+             SetTabVisiblity(m_attachmentPropertiesView.Name, true);
+             SetTabVisiblity(m_hexView.Name, true);
+             SetTabVisiblity(m_NormalContactView.Name, true);
+             SetTabVisiblity(m_ObjContactPropertyView.Name, true);
          }
 		 private void ShowAllMailTabsWithComments()
          {
              this.ClearAllPreviewTabs();
-             SetTabVisiblity(((System.Windows.Forms.Control)m_normalAttachmentView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_attachmentPropertiesView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_hexView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_normalMailView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_mailPropertiesView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_commentsView).Name, true);
+             SetTabVisiblity(m_normalAttachmentView.Name, true);
+             SetTabVisiblity(m_attachmentPropertiesView.Name, true);
+             SetTabVisiblity(m_hexView.Name, true);
+             SetTabVisiblity(m_normalMailView.Name, true);
+             SetTabVisiblity(m_mailPropertiesView.Name, true);
+             SetTabVisiblity(m_commentsView.Name, true);
 
          }
 		 private void ShowAllMailTabsWithoutComments()
          {
              this.ClearAllPreviewTabs();
-             SetTabVisiblity(((System.Windows.Forms.Control)m_normalAttachmentView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_attachmentPropertiesView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_hexView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_normalMailView).Name, true);
-             SetTabVisiblity(((System.Windows.Forms.Control)m_mailPropertiesView).Name, true);
+             SetTabVisiblity(m_normalAttachmentView.Name, true);
+             SetTabVisiblity(m_attachmentPropertiesView.Name, true);
+             SetTabVisiblity(m_hexView.Name, true);
+             SetTabVisiblity(m_normalMailView.Name, true);
+             SetTabVisiblity(m_mailPropertiesView.Name, true);
          }
 
         public void ShowTabs(TabsVisibilityDetails p_TabsVisibility)
@@ -176,14 +176,14 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             try
             {
                 ClearAllTabs();
-                SetTabVisiblity(((System.Windows.Forms.Control)m_attachmentPropertiesView).Name, p_TabsVisibility.AttachmentPropertiesView);
-                SetTabVisiblity(((System.Windows.Forms.Control)m_normalAttachmentView).Name, p_TabsVisibility.AttachmentView);
-                SetTabVisiblity(((System.Windows.Forms.Control)m_hexView).Name, p_TabsVisibility.HexView);
-                SetTabVisiblity(((System.Windows.Forms.Control)m_normalMailView).Name, p_TabsVisibility.NormalMailView);
-                SetTabVisiblity(((System.Windows.Forms.Control)m_mailPropertiesView).Name, p_TabsVisibility.MailPropertiesView);
-                SetTabVisiblity(((System.Windows.Forms.Control)m_commentsView).Name, p_TabsVisibility.CommentsView);
-                SetTabVisiblity(((System.Windows.Forms.Control)m_NormalContactView).Name, p_TabsVisibility.ContactView);
-                SetTabVisiblity(((System.Windows.Forms.Control)m_ObjContactPropertyView).Name, p_TabsVisibility.ContactPropertyView);
+                SetTabVisiblity(m_attachmentPropertiesView.Name, p_TabsVisibility.AttachmentPropertiesView);
+                SetTabVisiblity(m_normalAttachmentView.Name, p_TabsVisibility.AttachmentView);
+                SetTabVisiblity(m_hexView.Name, p_TabsVisibility.HexView);
+                SetTabVisiblity(m_normalMailView.Name, p_TabsVisibility.NormalMailView);
+                SetTabVisiblity(m_mailPropertiesView.Name, p_TabsVisibility.MailPropertiesView);
+                SetTabVisiblity(m_commentsView.Name, p_TabsVisibility.CommentsView);
+                SetTabVisiblity(m_NormalContactView.Name, p_TabsVisibility.ContactView);
+                SetTabVisiblity(m_ObjContactPropertyView.Name, p_TabsVisibility.ContactPropertyView);
 
                
             }

@@ -140,15 +140,15 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                             int rowIndex = sysDGV.Rows.Add();
 
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = img;
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strFileName;
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMailSubject;
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = FileExt;
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (FileSize / 1024 == 0) ? 1 : (FileSize / 1024);
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attach.Attachment_ID.m_objItemID;
-                            sysDGV.Rows[rowIndex].Cells[(string)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attach.Attachment_ID;
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = img;
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strFileName;
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMailSubject;
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = FileExt;
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (FileSize / 1024 == 0) ? 1 : (FileSize / 1024);
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attach.Attachment_ID.m_objItemID;
+                            sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attach.Attachment_ID;
 
                             attach = null;
                         }

@@ -98,7 +98,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 l_chkMimeProc.Body = p_objMail.Body;
                 l_chkMimeProc.AddHtmlAlternativeBody(p_objMail.HTMLBody);
 
-                ArrayList aAttachmentlist = ((GenericMessageItem)p_objMail).Attachments;
+                ArrayList aAttachmentlist = p_objMail.Attachments;
                 if ((aAttachmentlist != null) && (aAttachmentlist.Count > 0))
                 {
                     for (int i = 0; i < aAttachmentlist.Count; i++)

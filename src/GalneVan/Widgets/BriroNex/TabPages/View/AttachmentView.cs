@@ -157,9 +157,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                     m_objAttachGridView.BorderStyle = BorderStyle.None;
 
                     //set attachment icon column width
-                    m_objAttachGridView.Columns[(String)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Width = 15;
+                    m_objAttachGridView.Columns[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Width = 15;
 
-                    m_objAttachGridView.Columns[(String)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;                   
+                    m_objAttachGridView.Columns[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;                   
 
                     for (int colIdx = 0; colIdx < m_objAttachGridView.Columns.Count; colIdx++)
                     {
@@ -196,10 +196,10 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 if (null == m_objAttachGridView)
                     return;
 
-                m_objAttachGridView.Columns[(String)MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.SOURCE_FILE_NAME;
-                m_objAttachGridView.Columns[(String)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.ATTACHMENT_NAME;
-                m_objAttachGridView.Columns[(String)MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.MAIL_SUBJECT;
-                m_objAttachGridView.Columns[(String)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.ATTACHMENT_SIZE;
+                m_objAttachGridView.Columns[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.SOURCE_FILE_NAME;
+                m_objAttachGridView.Columns[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.ATTACHMENT_NAME;
+                m_objAttachGridView.Columns[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.MAIL_SUBJECT;
+                m_objAttachGridView.Columns[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].HeaderText = ResourceFetcher.AttachmentsGridColDispNames.ATTACHMENT_SIZE;
             }
             catch (Exception exp)
             {
@@ -254,7 +254,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
                 DataGridViewRow objDGVRow = m_objAttachGridView.Rows[p_e.RowIndex];
 
-                attID = (AttachmentID)objDGVRow.Cells[(String)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value;
+                attID = (AttachmentID)objDGVRow.Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value;
                 attPresnter = (AttachmentViewPresenter)this.ObjViewPresenter;
                 if (attID != null)
                 {
