@@ -761,7 +761,6 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         private void ChangeTabIndex(string p_tabName, int p_index)
         {
             string str_FunctionName = "ChangeTabIndex";
-            TabPageInfo objTabInfo = null;
             try
             {
             }
@@ -771,7 +770,6 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             }
             finally
             {
-                objTabInfo = null;
                 str_FunctionName = null;
             }
         }

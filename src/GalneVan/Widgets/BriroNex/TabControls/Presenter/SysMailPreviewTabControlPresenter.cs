@@ -30,23 +30,23 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         {
             string methodName = "CompareObjects";
             bool retVal = false;
-            Mail synceesessionWorkSpaceModelCurrent = null;
-            Mail synceesessionWorkSpaceModelNew = null;
-            string uniquidCurrent = null;
-            string uniquidNew = null;
+            Mail objMailCurrent = null;
+            Mail objMailNew = null;
+            string uniqueIDCurrent = null;
+            string uniqueIDNew = null;
             try
             {
-                synceesessionWorkSpaceModelCurrent = (Mail)p_currentObject;
-                synceesessionWorkSpaceModelNew = (Mail)p_newObject;
-                if ((null == synceesessionWorkSpaceModelCurrent) && (null == synceesessionWorkSpaceModelNew))
+                objMailCurrent = (Mail)p_currentObject;
+                objMailNew = (Mail)p_newObject;
+                if ((null == objMailCurrent) && (null == objMailNew))
                     retVal = true;
-                if ((null != synceesessionWorkSpaceModelCurrent) && (null != synceesessionWorkSpaceModelNew))
+                if ((null != objMailCurrent) && (null != objMailNew))
                 {
-                    if ((null != synceesessionWorkSpaceModelCurrent.m_objMail_ID) && (null != synceesessionWorkSpaceModelNew.m_objMail_ID))
+                    if ((null != objMailCurrent.m_objMail_ID) && (null != objMailNew.m_objMail_ID))
                     {
-                        uniquidCurrent = synceesessionWorkSpaceModelCurrent.m_objMail_ID.GetUniqueID();
-                        uniquidNew = synceesessionWorkSpaceModelNew.m_objMail_ID.GetUniqueID();
-                        if (0 == String.Compare(uniquidCurrent, uniquidNew))
+                        uniqueIDCurrent = objMailCurrent.m_objMail_ID.GetUniqueID();
+                        uniqueIDNew = objMailNew.m_objMail_ID.GetUniqueID();
+                        if (0 == String.Compare(uniqueIDCurrent, uniqueIDNew))
                             retVal = true;
                     }
                 }
@@ -59,10 +59,10 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
             {
                 p_currentObject = null;
                 p_newObject = null;
-                synceesessionWorkSpaceModelCurrent = null;
-                synceesessionWorkSpaceModelNew = null;
-                uniquidCurrent = null;
-                uniquidNew = null;
+                objMailCurrent = null;
+                objMailNew = null;
+                uniqueIDCurrent = null;
+                uniqueIDNew = null;
             }
             return retVal;
         }

@@ -43,7 +43,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         /// <returns>Path of the Mail Item's EML File</returns>
         internal override object InitViewDetails(object p_objectToView)
         {
-            string strETLFilePath = null;
+            string strEMLFilePath = null;
             CDT.SysMessagingItems.Mail objMail = null;
 
             try
@@ -53,7 +53,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 objMail = (CDT.SysMessagingItems.Mail )p_objectToView;
                 if (null != objMail)
                 {
-                    strETLFilePath = objMail.m_strEMLFilePath;
+                    strEMLFilePath = objMail.m_strEMLFilePath;
                     ConvertEmailItemToEml(objMail); //Function to get EML File from the Email Item
                    
 
@@ -74,7 +74,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
             }
 
-            return strETLFilePath;
+            return strEMLFilePath;
             
 
         }

@@ -37,7 +37,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         { 
             NormalMailViewDetails viewDetails = null;
             ArrayList attachmentArrayList = null;
-            String[] attachments = null;
             String displayHead = null;
             CDT.SysMessagingItems.Mail mailObj;
             Dictionary<String, CoreDataTree.UI.MailPreview.HighlightTokens[]> highlightTokens = null;
@@ -125,7 +124,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 p_objectToView = null;
                 mailObj = null;
-                attachments = null;
                 attachmentArrayList = null;
             }
             return viewDetails;

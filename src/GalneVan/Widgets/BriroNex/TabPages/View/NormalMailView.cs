@@ -30,11 +30,11 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         #region Private Methods
         private byte[] MailControl_EventGetSelectedAttachmentData(object p_selectedAttachmentTag)
         {
-            byte[] objArtifactAttachment = null;
+            byte[] objAttachmentData = null;
             try
             {
                 if (null != ObjViewPresenter)
-                    objArtifactAttachment = (ObjViewPresenter as Presenter.NormalMailViewPresenter).MailControl_EventGetSelectedAttachmentData(p_selectedAttachmentTag);
+                    objAttachmentData = (ObjViewPresenter as Presenter.NormalMailViewPresenter).MailControl_EventGetSelectedAttachmentData(p_selectedAttachmentTag);
             }
             catch (Exception exptnNMVC)
             {
@@ -44,7 +44,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             {
                 p_selectedAttachmentTag = null;
             }
-            return objArtifactAttachment;
+            return objAttachmentData;
         }
         #endregion
         #region Private/Protected Methods
@@ -154,18 +154,13 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         }
         internal override void OnLanguageChanged()
         {
-            string strMailBodyContent = string.Empty;
             try
             {
                 m_mailControl.OnLanguageChanged(ResourceMapper.SelectedLanguage);
             }
-            catch (Exception dse)
+            catch (Exception exptnNMVC)
             {
-                MainUserControl.LogError(CLASS_NAME, "OnLanguageChanged", dse);
-            }
-            finally
-            {
-                strMailBodyContent = null;
+                MainUserControl.LogError(CLASS_NAME, "OnLanguageChanged", exptnNMVC);
             }
         }
         internal override void ResetControl()
@@ -176,9 +171,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 m_mailControl.ResetMailControl();
                 base.ResetControl();
             }
-            catch (Exception exptnMPMBUC)
+            catch (Exception exptnNMVC)
             {
-                MainUserControl.LogError(CLASS_NAME, "ResetControl", exptnMPMBUC);
+                MainUserControl.LogError(CLASS_NAME, "ResetControl", exptnNMVC);
             }
         }
         #endregion
