@@ -182,10 +182,10 @@ namespace GalneVan.Widgets.BriroNex
             CoreDataTree.UI.MailPreview.MailControl mailControlObj = null;
             try
             {
-                string mai_strOpenFilePath = Path.GetPathRoot(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
-                mai_strOpenFilePath = mai_strOpenFilePath + "temp";
-                if (!Directory.Exists(mai_strOpenFilePath)) System.IO.Directory.CreateDirectory(mai_strOpenFilePath);
-                CoreDataTree.UI.MailPreview.MailControl.m_strPreViewFolderPath = mai_strOpenFilePath;
+                string strOpenFilePath = Path.GetPathRoot(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
+                strOpenFilePath = strOpenFilePath + "temp";
+                if (!Directory.Exists(strOpenFilePath)) System.IO.Directory.CreateDirectory(strOpenFilePath);
+                CoreDataTree.UI.MailPreview.MailControl.m_strPreViewFolderPath = strOpenFilePath;
 
                 mailControlObj = new CoreDataTree.UI.MailPreview.MailControl();
                 mailControlObj.EventGetSelectedAttachmentData -= new CoreDataTree.UI.MailPreview.MailControl.GetAttachmentData(mailControlObj_EventGetSelectedAttachmentData);

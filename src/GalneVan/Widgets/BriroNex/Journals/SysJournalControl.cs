@@ -149,11 +149,11 @@ namespace GalneVan.Widgets.BriroNex.Journals
         {
             try
             {
-                Rectangle rect_5 = dataGridView_MailItems.GetCellDisplayRectangle(0, -1, true);
+                Rectangle rect = dataGridView_MailItems.GetCellDisplayRectangle(0, -1, true);
                 ckBox.Size = new Size(18, 18);
                 ckBox.BackColor = Color.Transparent;
-                ckBox.Location = rect_5.Location;
-                ckBox.Location = new Point(rect_5.Location.X + 8, rect_5.Location.Y + 2);
+                ckBox.Location = rect.Location;
+                ckBox.Location = new Point(rect.Location.X + 8, rect.Location.Y + 2);
                 dataGridView_MailItems.Controls.Add(ckBox);
             }
             catch (Exception exp)

@@ -659,17 +659,17 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             try
             {
                 string newFileName = String.Empty;
-                string Tempting = p_strfilename;
+                string numberedFileName = p_strfilename;
                 newFileName = f_strOldFilePath;
                 newFileName = newFileName + p_strfilename + p_strFileExtention;
                 while (true)
                 {
                     if (File.Exists(newFileName))
                     {
-                        Tempting = p_strfilename;
-                        Tempting = Tempting + i;
-                        Tempting = Tempting + p_strFileExtention;
-                        newFileName = f_strOldFilePath + Tempting;
+                        numberedFileName = p_strfilename;
+                        numberedFileName = numberedFileName + i;
+                        numberedFileName = numberedFileName + p_strFileExtention;
+                        newFileName = f_strOldFilePath + numberedFileName;
                         i = i + 1;
                     }
                     else
@@ -688,7 +688,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             try
             {
                 string newFileName = String.Empty;
-                string Tempting = p_strfilename;
+                string numberedFileName = p_strfilename;
                 newFileName = f_strOldFilePath;
                 newFileName = newFileName + p_strfilename + p_strFileExtention;
                 while (true)
@@ -696,10 +696,10 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                     if (File.Exists(newFileName))
                     {
-                        Tempting = p_strfilename;
-                        Tempting = Tempting + i;
-                        Tempting = Tempting + p_strFileExtention;
-                        newFileName = f_strOldFilePath + Tempting;
+                        numberedFileName = p_strfilename;
+                        numberedFileName = numberedFileName + i;
+                        numberedFileName = numberedFileName + p_strFileExtention;
+                        newFileName = f_strOldFilePath + numberedFileName;
                         i = i + 1;
                     }
                     else

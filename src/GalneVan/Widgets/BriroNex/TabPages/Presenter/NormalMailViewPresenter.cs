@@ -132,15 +132,15 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private CoreDataTree.UI.MailPreview.HighlightTokens[] GetToken(Dictionary<String, CoreDataTree.UI.MailPreview.HighlightTokens[]> p_highlightTokens, String p_tokenName)
         {
-            List<CoreDataTree.UI.MailPreview.HighlightTokens> __tempTokens = new List<CoreDataTree.UI.MailPreview.HighlightTokens>();
+            List<CoreDataTree.UI.MailPreview.HighlightTokens> tokens = new List<CoreDataTree.UI.MailPreview.HighlightTokens>();
             try
             {
                 if (null != p_highlightTokens)
                 {
                     if (p_highlightTokens.ContainsKey(""))
-                        __tempTokens.AddRange(p_highlightTokens[""]);
+                        tokens.AddRange(p_highlightTokens[""]);
                     if (p_highlightTokens.ContainsKey(p_tokenName))
-                        __tempTokens.AddRange(p_highlightTokens[p_tokenName]);
+                        tokens.AddRange(p_highlightTokens[p_tokenName]);
                 }
             }
             catch (Exception ex)
@@ -152,7 +152,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 p_highlightTokens = null;
                 p_tokenName = null;
             }
-            return __tempTokens.ToArray();
+            return tokens.ToArray();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
